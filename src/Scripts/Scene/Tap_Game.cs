@@ -1,0 +1,635 @@
+using System;
+
+// battleD.MonsterFlg[0]の状態；0:なし,1:次のモンスター出現なし表示(夜以外),2:生存,3:死亡,4:次のモンスター消去中
+//Monster[0].ActionStop:0(動く),1(止まる)
+//Monster[0].ActionGuard:0(Monster_RndMoveが動く),3(攻撃、死亡中)
+//Char[0].ActionStop:0(動く),1(止まる)
+//GameMain.PlayerGameData.SummonAttackInfo[0]  0(召喚攻撃済み):1(召喚攻撃可能):2(サモン押した):3(サモン押した後召喚不可)
+
+public partial class GameMain : SKSpriteKit
+{
+
+//　戦闘画面
+
+    public partial class Tap_Game : GameMain
+	{
+		public void Summon_Btn_SetEnd()
+		{
+            for (int i = 0; i < 4; i++)
+            {
+                GameMain.gameD.CharAttackCnt[i] = 0;
+                float x = CharPos[i][0];
+                float y1 = CharPos[i][1];
+                float y2 = Char[i].size.height;
+                TextAttack[i].position.x = x;
+                TextAttack[i].position.y = (y1 - y2 / 2) - 15;
+                Char_AttackNumSet(i,1);
+            }
+
+            GameMain.PlayerGameData.SummonAttackInfo[0] = 1;
+            GameMain.PlayerGameData.SummonAttackInfo[1] = 2;
+            Char_NpcTurnFlg = 0;
+            return;
+		}
+		public void Summon_Btn_On()
+		{
+            SKAction action1 = SKAction.group(new SKAction[] { SKAction.scaleTo(5, (float)0.25), SKAction.fadeAlphaTo((float)0, (float)0.25) });
+            SKAction action2 = SKAction.sequence(new SKAction[] { action1, SKAction.hiddenOffForDuration((float)0) });
+            SummonEffect[0].runAction(action2);
+            EffectLZ_BJ3_Draw((int)1, SummonBtnPos[0], SummonBtnPos[1], -640, 1136, 640, -200, 840, 1336, 80, 1, (float)0.5, new Action(Summon_Btn_OnEnd));
+            Sound_SE_Play_Start(5);
+            GameMain.PlayerGameData.SummonAttackInfo[0] = 2;
+            return;
+		}
+		public void Summon_Btn_OnEnd()
+		{
+            Summon_Set();
+            return;
+		}
+
+		public void Summon_Set()
+		{
+            int i;
+            float x, y, x1, y1, x2, y2;
+            SKAction action0 = SKAction.repeatAction(new SKAction[] { SKAction.fadeAlphaTo((float)1, 0), SKAction.fadeAlphaTo((float)0, (float)0.25) }, 1);
+            RectEffect[4].runAction(SKAction.sequence(new SKAction[] { SKAction.waitForDuration((float)2.2), SKAction.hiddenOnForDuration(0), action0, SKAction.hiddenOffForDuration(0) }));
+            RectEffect[4].color = ColorsLight[0];
+
+            for (i = 0; i < 8; i++)
+            {
+                x = -640;
+                y = 1136;
+                x1 = MonsterPos[0][0] + 800;
+                y1 = MonsterPos[0][1];
+                x2 = -640;
+                y2 = -100;
+
+                SKAction action1 = SKAction.sequence(new SKAction[] { SKAction.waitForDuration((float)i * (float)0.1), SKAction.moveTo(new CGPoint(x, y), (float)0), SKAction.scaleTo(5, (float)0), SKAction.hiddenOnForDuration((float)0f) });
+                SKAction action2 = SKAction.group(new SKAction[] { SKAction.moveToBJ2(new CGPoint(x2, y2), new CGPoint(x1, y1), (float)1.5), SKAction.scaleTo(0, (float)1.3) });
+
+                x1 = MonsterPos[0][0] - GameMain.cx;
+                y1 = MonsterPos[0][1] - 100;
+                x2 = MonsterPos[0][0] - 150;
+                y2 = MonsterPos[0][1] - 100;
+                SKAction action3 = SKAction.sequence(new SKAction[] { SKAction.waitForDuration((float)0.75), SKAction.waitForDuration((float)i * (float)0.01), SKAction.scaleTo((float)0, (float)0) });
+                SKAction action4 = SKAction.group(new SKAction[] { SKAction.moveToBJ2(new CGPoint(x2, y2), new CGPoint(x1, y1), (float)0.2), SKAction.scaleTo((float)1, (float)0.19) });
+                if (i == 0)
+                {
+                    Summon[i].runAction(SKAction.sequence(new SKAction[] { action1, action2, action3, SKAction.playSoundFileNamed("SE_0005", 5, true), action4 }), new Action<int>(Summon_SetEnd), i);
+                }
+                else
+                {
+                    Summon[i].runAction(SKAction.sequence(new SKAction[] { action1, action2, action3, action4 }),new Action<int>(Summon_SetEnd), i);
+                }
+
+            }
+            Sound_SE_Play_Start(5);
+            return;
+		}
+        public void Summon_SetEnd(int i)
+        {
+            float x, y;
+            float t = 10 - i;
+            t *= (float)0.1;
+
+            x = MonsterPos[0][0] - 50;
+            y = MonsterPos[0][1];
+
+            if (battleD.MonsterFlg[0] == 2)
+            {
+                if (i == 0 || Summon_SetEnd_Cnt == battleD.MonsterCnt[0])
+                {
+
+                    if (GameMain.iventD.ReturnLose == 0 && GameMain.iventD.ReturnTimeOver == 0)
+                    {
+
+                        SKAction action3 = SKAction.repeatAction(SKAction.sequence(new SKAction[] { SKAction.scaleTo(1.2f, 0.2f * t), SKAction.scaleTo(1f, 0.2f * t) }), 3);
+                        SKAction action1 = SKAction.group(new SKAction[] { SKAction.moveToRND(new CGPoint(x, y), 100f, 2f * t), SKAction.repeatAction(SKAction.animateWithColors(Colors, 0.1f * t), 2), action3 });
+                        SKAction action2 = SKAction.sequence(new SKAction[] { action1, SKAction.moveTo(new CGPoint(1280, y + 250), (float)0.3), SKAction.hiddenOffForDuration(0) });
+
+                        if (i == 0)
+                        {
+                            Summon_SetEnd_Cnt = battleD.MonsterCnt[0];
+                            Summon[i].runAction(action2, new Action(Summon_Damage));
+
+                            SKAction action4 = SKAction.group(new SKAction[] { SKAction.fadeAlphaTo(1f, 0.15f), SKAction.scaleTo(2f, 0.8f), SKAction.rotateToXYZ((float)(0.2777778 * M_PI), (float)(0.2777778 * M_PI), (float)(0.22222222 * M_PI), (float)1.6) });
+                            SKAction action5 = SKAction.sequence(new SKAction[] { SKAction.scaleTo((float)0, (float)0), SKAction.fadeAlphaTo((float)0, (float)0), SKAction.hiddenOnForDuration(0), action4, SKAction.hiddenOffForDuration(0) });
+                            SummonEffect[2].runAction(action5);
+
+                            RectEffect[4].runAction(SKAction.sequence(new SKAction[] { SKAction.scaleTo((float)1, (float)0), SKAction.fadeAlphaTo((float)0, (float)0), SKAction.hiddenOnForDuration(0), SKAction.group(new SKAction[] { SKAction.fadeAlphaTo((float)0.5f, (float)0.5), SKAction.scaleTo((float)1, (float)0.5) }), SKAction.repeatAction(SKAction.animateWithColors(Colors, (float)0.1), 2), SKAction.hiddenOffForDuration(0) }));
+                            x = MonsterPos[0][0];
+                            y = MonsterPos[0][1];
+                            SKAction action6 = SKAction.group(new SKAction[] { SKAction.moveToRND(new CGPoint(x, y), 100f, 2.5f), SKAction.repeatAction(SKAction.animateWithColors(Colors, 0.1f), 2) });
+                            Monster[0].runAction(action6);
+                            Monster[0].ActionGuard = 1;//Monster_RndMoveを止める
+                            Char_RndMove((float)2, 20);
+                            Bg[0].runAction(SKAction.moveToRND(new CGPoint(ObjPos[0][0], ObjPos[0][1]), 20, (float)2));
+                            Char_NpcTurnFlg = 1;
+                            GameMain.PlayerGameData.SummonAttackInfo[1] = 1;
+                            Sound_SE_Play_Start(53);
+                        }
+                        else
+                        {
+                            Summon[i].runAction(action2);
+                            Sound_SE_Play_Start(53);
+                        }
+                        return;
+                    }
+                }
+            }
+
+            SKAction action7 = SKAction.sequence(new SKAction[] { SKAction.moveTo(new CGPoint(1280, y + 250), (float)0.4), SKAction.hiddenOffForDuration(0) });
+            if (i == 0)
+            {
+                Summon[i].runAction(action7, new Action(Summon_SetEnd2));
+            }
+            else
+            {
+                Summon[i].runAction(action7);
+            }
+            return;
+        }
+        public void Summon_SetEnd2()
+        {
+            GameMain.PlayerGameData.SummonAttackInfo[0] = 0;
+            GameMain.PlayerGameData.SummonAttackInfo[1] = 0;
+
+            return;
+        }
+        public void Summon_Damage()
+		{
+            SKAction action1, action2;
+            SKAction action3, action4;
+
+            float ax = 35;
+            int i = battleD.DamageCnt[0];
+
+            float x = MonsterPos[0][0];
+            float y = MonsterPos[0][1];
+            if (battleD.MonsterFlg[0] == 2)
+            {
+                UIColor Colors1 = ColorsDamage[1];
+                UIColor ColorsText = ColorsWeapon[0];
+                float x0;
+                long v = 0;
+                string text1;
+                int flg = 0;
+                flg = 1;
+                v = battleD.SummonHP[0];
+                text1 = v.ToString();
+
+                x = battleD.MonsterDP[0] - 150;
+                y = battleD.MonsterDP[1] - 20;
+                x0 = y - 387;
+                TextDamage[i] = Message_Set(text1, x, y, ColorsText, ax, "nicomoji", "Center");
+                if (battleD.DamageCnt[1] < GameMain.TEXT_DAMAGE_NUM)
+                {
+                    objadd.MonsterDamage[i] = addChild(TextDamage[i]);
+                }
+                else
+                {
+                    chgChild(TextDamage[i], objadd.MonsterDamage[i]);
+                }
+                TextDamage[i].fontStyle = "Bold";
+                TextDamage[i].xScale = 1;
+                TextDamage[i].yScale = 1;
+                TextDamage[i].hidden = false;
+                battleD.DamageCnt[0]++;
+                battleD.DamageCnt[0] %= GameMain.TEXT_DAMAGE_NUM;
+                battleD.DamageCnt[1]++;
+                if (flg == 1)
+                {
+                    action1 = SKAction.group(new SKAction[] { SKAction.scaleXTo((float)0.5, (float)0.2), SKAction.scaleYTo((float)3, (float)0.2) });
+                    action2 = SKAction.group(new SKAction[] { SKAction.scaleXTo((float)1.5, (float)0.1), SKAction.scaleYTo((float)1.5, (float)0.1) });
+                }
+                else
+                {
+                    action1 = SKAction.group(new SKAction[] { SKAction.scaleXTo((float)0.5, (float)0.2), SKAction.scaleYTo((float)2, (float)0.2) });
+                    action2 = SKAction.group(new SKAction[] { SKAction.scaleXTo((float)1, (float)0.1), SKAction.scaleYTo((float)1, (float)0.1) });
+                }
+                SKAction action6 = SKAction.sequence(new SKAction[] { action1, action2, SKAction.waitForDuration((float)1.2), SKAction.hiddenOffForDuration(0) });
+                SKAction action7 = SKAction.group(new SKAction[] { SKAction.fadeAlphaTo(1, 0), action6, SKAction.moveTo(new CGPoint(x, x0), 2) });
+                TextDamage[i].runAction(action7);
+
+                x = MonsterPos[0][0];
+                y = MonsterPos[0][1];
+                float ax2 = 30;
+                if (flg == 1)
+                {
+                    ax2 = 100;//召喚で暴れるところ
+                }
+                if (battleD.DamageFlg[0] == 0)
+                {
+                    action3 = SKAction.group(new SKAction[] { SKAction.moveToRND(new CGPoint(x + ax2, y), 15, (float)0.05), SKAction.animateWithColors(Colors1, (float)0.05) });
+                    action4 = SKAction.sequence(new SKAction[] { SKAction.waitForDuration((float)0.1), action3, SKAction.moveTo(new CGPoint(x, y), (float)0.05), SKAction.animateWithColors(Colors2, (float)0.1) });
+                }
+                else
+                {
+                    action3 = SKAction.group(new SKAction[] { SKAction.moveToRND(new CGPoint(x + ax2, y), 15, (float)0), SKAction.animateWithColors(Colors1, (float)0) });
+                    action4 = SKAction.sequence(new SKAction[] { action3, SKAction.moveTo(new CGPoint(x, y), (float)0), SKAction.animateWithColors(Colors2, (float)0) });
+                    if (flg != 1)
+                    {
+                        if (x + 30 - 15 <= Monster[0].position.x && GameMain.COMMON_FLM_CNT % 4 == 0)
+                        {
+                            Monster[0].position.x = x;
+                            Monster[1].position.x = x;
+                        }
+                    }
+                }
+                Monster[0].ActionGuard = 0;
+                Monster[0].runAction(action4, new Action(Summon_Damage_End));
+                Monster[1].runAction(action4);
+                battleD.DamageFlg[0] = 1;
+
+                battleD.MonsterHP[0] -= v;
+                if (battleD.MonsterHP[0] <= 0)
+                {//停止処理
+                    battleD.MonsterHP[0] = 0;
+                    battleD.MonsterFlg[0] = 3;
+
+                    x = MonsterPos[0][0];
+                    y = MonsterPos[0][1];
+                    action3 = SKAction.group(new SKAction[] { SKAction.moveToRND(new CGPoint(x, y), 50, (float)0.8), SKAction.animateWithColors(Colors, 0.1f), SKAction.scaleTo((float)0.9, (float)0.8) });
+                    Monster[0].runAction(action3, new Action(Monster_Bom_Set));
+                    action4 = SKAction.group(new SKAction[] { SKAction.moveToRND(new CGPoint(x, y), 50, (float)0.8), SKAction.animateWithColors(Colors2, (float)0), SKAction.hiddenOffForDuration((float)1.2), SKAction.fadeAlphaTo((float)0, (float)1.2) });
+                    Monster[1].runAction(action4);
+                    Monster[1].hidden = false;
+                    TextM[0].hidden = true;
+                    TextM[1].hidden = true;
+                    MonsterPT[0].hidden = true;
+                    MonsterPT[1].hidden = true;
+                    MonsterPT[2].hidden = true;
+                    MonsterPT[3].hidden = true;
+                    MonsterPT[1].xScale = (float)0;
+                    Sound_SE_Play_Start(21);
+                }
+                else
+                {
+                    double nx;
+                    nx = ((double)battleD.MonsterHP[0] / (double)battleD.MonsterHP[1]);
+                    MonsterPT[1].xScale = (float)nx;
+                }
+                TextM[1].text = string.Format("{0:#,0}", battleD.MonsterHP[0]);
+            }
+
+            Char_NpcTurnFlg = 0;
+            GameMain.PlayerGameData.SummonAttackInfo[1] = 2;
+
+            Summon_SetEnd2();
+            return;
+		}
+
+		public void Summon_Damage_End()
+		{
+            float x, y;
+
+            x = MonsterPos[0][0];
+            y = MonsterPos[0][1];
+            SKAction action1 = SKAction.sequence(new SKAction[]{
+				SKAction.moveToRND(new CGPoint(x + 100, y), 50, (float)0.1),
+				SKAction.moveToRND(new CGPoint(x, y ), 20, (float)0.2)
+            });
+
+            var R = SKAction.repeatActionForever(SKAction.sequence(new SKAction[] { SKAction.scaleTo((float)1.1, (float)0.5), SKAction.scaleTo((float)1.0, (float)0.5) }));
+
+            battleD.DamageFlg[0] = 0;
+            Monster[0].runAction(SKAction.sequence(new SKAction[] { action1, R }));
+            Monster[1].runAction(SKAction.sequence(new SKAction[] { action1, R }));
+
+            return;
+		}
+
+
+//　戦闘スタート
+
+
+		public void didMoveToView(SKView view)
+		{
+            float FadeTime = 0.5f;
+
+            GameMain.GodBtnOnCheck(0);
+
+            battleD.InitCnt = 0;
+
+            if (GameMain.gameD.StageCnt[0] == 0)
+			{
+                FadeTime = 1.0f;
+                GameMain.menuD.MenuFlg[0] = 0;
+                GameMain.menuD.MenuFlg[0] = 0;
+                GameMain.menuD.MenuFlg[1] = 0;
+                GameMain.menuD.MenuFlg[2] = 0;
+                GameMain.menuD.MenuLevel[0] = 0;
+                GameMain.menuD.MenuLevelCnt[0] = 0;
+                GameMain.menuD.MenuScrollY = 0;
+                GameMain.gameD.CharAttackCnt[0] = 0;
+                GameMain.gameD.CharAttackCnt[1] = 0;
+				GameMain.gameD.CharAttackCnt[2] = 0;
+				GameMain.gameD.CharAttackCnt[3] = 0;	
+                GameMain.gameD.MapNum = GameMain.PlayerGameData.SelectMap;
+                GameMain.gameD.MapName = GameMain.MapMasterData[GameMain.gameD.MapNum].Name;
+                GameMain.gameD.MapGetItem[0] = GameMain.MapMasterData[GameMain.gameD.MapNum].GetItem;
+                GameMain.gameD.StageNum = GameMain.MapMasterData[GameMain.gameD.MapNum].StageID;
+                GameMain.menuD.MenuMiniStageItem[0] = 0;
+                MapClearTime_Set();
+                IventOnDataClear();
+            }
+			GameMain_Menu_Init();
+			WindowP.Add(Sprite_Data_Make("window3",ObjPos[2][0],ObjPos[2][1],1,1,(float)1));
+			addChild(WindowP[0]);
+
+			Menu_Init();
+			Bg.Add(Sprite_Data_Make("battle_bg_" + (ToString(string.Format("{0:D4}", GameMain.gameD.MapNum))), ObjPos[0][0], ObjPos[0][1], 1, 1, (float)1));
+			addChild(Bg[0]);
+
+			WindowP.Add(Sprite_Data_Make("window1",ObjPos[1][0],ObjPos[1][1],1,1,(float)1));
+			addChild(WindowP[1]);
+
+			WindowP.Add(Sprite_Data_Make("window2",ObjPos[2][0],ObjPos[2][1],1,1,(float)1));				
+			addChild(WindowP[2]);
+
+			//下の黒背景は寄せる
+			WindowP.Add(Sprite_Data_Make("footer_bg",GameMain.cx,BtnPos[0][1],1,1,(float)1));				
+			addChild(WindowP[3]);
+
+			for(int i = 0;i < (int)5;i++)
+			{
+				Btn1.Add(Sprite_Data_Make("button_tab_" +  (ToString(string.Format("{0:D2}",(i+1)))), BtnPos[i][0],BtnPos[i][1],1,1,1));
+				if (GameMain.menuD.MenuFlg[1] != i&&i!=4)
+				{
+					Btn1[i].hidden = true;
+				}
+				addChild(Btn1[i]);
+			}
+			for(int i = 0;i < (int)5;i++)
+			{
+				Btn2.Add(Sprite_Data_Make("button_tab_" +  (ToString(string.Format("{0:D2}",(i+1))))+"_off",BtnPos[i][0],BtnPos[i][1],1,1,1));
+                if (GameMain.menuD.MenuFlg[1] == i)
+                {
+                    Btn2[i].hidden = true;
+                }
+                addChild(Btn2[i]);
+			}
+			//召喚など
+			BgPT.Add(Sprite_Data_Make("button_kago",ObjPos[3][0],ObjPos[3][1],1,1,(float)1));	
+			BgPT[0].zPosition = 110;
+			if (GameMain.PlayerGameData.PlayDayGodBtnNum >= 5)
+			{
+				BgPT[0].color = ColorsLight[1];
+			}
+			addChild(BgPT[0]);
+			BgPT.Add(Sprite_Data_Make("setting_btn",ObjPos[4][0],ObjPos[4][1],1,1,(float)1));	
+			addChild(BgPT[1]);
+
+            Monster_Init();
+			Monster_Set();
+            Item_Set_1();
+			Char_Init(0);
+			Weapon_Init(0);
+			Map_Init();
+			BgText_Init();
+			BattleEffect_Set();
+			Summon_Init();
+
+            float x, y;
+            x = 0;
+            y = 150;
+            float x1, y1;
+            x1 = GameMain.COMMON_WIDTH;
+            y1 = 470;
+
+            RectEffect[0] = Rect_Set(x, y, x1, y1, 1, 1, new UIColor.whiteColor(), 0);
+            addChild(RectEffect[0]);
+            RectEffect[0].hidden = true;
+            RectEffect[1] = Rect_Set(x, y, x1, y1, 1, 1, new UIColor.whiteColor(), 0);
+            RectEffect[1].globalCompositeOperation = "light";
+            RectEffect[1].zPosition = 2000;
+            addChild(RectEffect[1]);
+            RectEffect[1].hidden = true;
+
+
+            RectEffect[2] = Rect_Set(x, y, x1, y1, 1, 1, new UIColor.whiteColor(), 0);
+            addChild(RectEffect[2]);
+            RectEffect[2].hidden = true;
+
+            if (GameMain.skillonD.SkillCtlData[0] != 0)
+            {
+                Skill_EffectON(0);
+            }
+
+			if (GameMain.menuD.MenuFlg[1] != 2)
+			{
+				Menu_Change(GameMain.menuD.MenuFlg[1], 1);
+			}
+
+            MenuMini_Init();
+
+            Cmn.mouse_flg[0] = 0;
+            Menu_Scroll(0);
+            GameMain.menuD.MenuLevel[1] = 0;
+            if (GameMain.menuD.MenuLevel[0] != 0)
+            {
+                if (GameMain.menuD.MenuMiniReturnFlg == 0)
+                {
+                    MenuMiniON(GameMain.menuD.MenuFlg[1], GameMain.menuD.MenuFlg[2]);
+                }
+                else if (GameMain.menuD.MenuMiniReturnFlg == 1)
+                {
+                    MenuMiniON(4, 0);
+                }
+                GameMain.menuD.MenuLevelCnt[0] = 0;
+            }
+
+            GameMain_Gacha_Init();
+            MenuIAPinit();
+
+            Cmn.mesh_effect_01_off(6);
+            Cmn.mesh_effect_01_alpha = 0.5f;
+            Cmn.mesh_effect_01_scale = 1.05f;
+            Cmn.mesh_effect_01_sortingOrder = 5000;
+            Cmn.renderTexture_camera_reset(Cmn.camera4);
+
+            Sound_Play_Start(0);
+            Sound_SE_Play_Start(5);
+
+			FadeIn_Set(FadeTime,new Action(Action_Start02));
+			Action_Start01();
+			battleD.InitCnt++;
+			return;
+		}
+
+		//裏動作開始
+		public void Action_Start01()
+		{
+            Monster[0].ActionStop = 1;
+            Monster[1].ActionStop = 1;
+            Char[0].ActionStop = 1;
+            Char[1].ActionStop = 1;
+            Char[2].ActionStop = 1;
+            Char[3].ActionStop = 1;
+            Weapon[0].ActionStop = 1;
+            Weapon[1].ActionStop = 1;
+            Weapon[2].ActionStop = 1;
+            Weapon[3].ActionStop = 1;
+			return;
+		}
+		//動作開始
+		public void Action_Start02()
+		{
+			Set_Timer10 = NSTimer.scheduledTimerWithTimeInterval((float)0.01,this,new Action(Timer_Check10),null,true);
+			Set_TimerMenu = NSTimer.scheduledTimerWithTimeInterval((float)(0.01),this,new Action(Menu_Timer),null,true);
+
+            Monster[0].ActionStop = 0;
+			Monster[1].ActionStop = 0;
+			Char[0].ActionStop = 0;
+            Char[1].ActionStop = 0;
+            Char[2].ActionStop = 0;
+            Char[3].ActionStop = 0;
+            Weapon[0].ActionStop = 0;
+            Weapon[1].ActionStop = 0;
+            Weapon[2].ActionStop = 0;
+            Weapon[3].ActionStop = 0;
+			Char_NpcTurnFlg = 0;
+			FadeEffect[0].hidden = true;
+            Text[0].zRotation = (-0.5f * M_PI);
+
+            SKAction action1 = SKAction.group(new SKAction[] { SKAction.scaleTo((float)1, (float)0.25), SKAction.rotateToAngle((float)0, (float)0.25, false) });
+            Text[0].runAction(SKAction.sequence(new SKAction[] { SKAction.scaleTo((float)(50), (float)0), SKAction.hiddenOnForDuration((float)0), action1, SKAction.rotateToAngle((float)0, (float)0, false) }));
+            return;
+		}
+
+        public void Timer_Check10()
+        {
+            Char_NpcTurn();
+            MapClearTime_Dec();
+            Summon_Btn_Check();
+            Char_AutoAttack_Check();
+            return;
+        }
+
+		public void ReturnLose_End()
+		{
+			Mes[0] = Sprite_Data_Make("returnfont",1280,ObjPos[0][1],1,1,0);
+			if (Mes[0].addNum == -1)
+			{
+				objadd.Mes[0] = addChild(Mes[0]);
+			}
+			else
+			{
+				chgChild(Mes[0],objadd.Mes[0]);
+			}
+
+			SKAction action1 = SKAction.group(new SKAction[] { SKAction.fadeAlphaTo((float)1f, (float)0.5), SKAction.moveTo(new CGPoint((float)GameMain.cx, (float)ObjPos[0][1]), (float)0.5) });
+			SKAction action2 = SKAction.group(new SKAction[] { SKAction.moveTo(new CGPoint((float)-320, (float)ObjPos[0][1]), (float)0.5), SKAction.fadeAlphaTo((float)0, (float)0.5) });
+			SKAction action3 = SKAction.sequence(new SKAction[] { action1, SKAction.waitForDuration((float)1.5), action2 });
+			Mes[0].runAction(action3,new Action(Next_End));
+
+			Char_ReturnLoseMove();
+			Sound_SE_Play_Start(20);
+			return;
+		}
+		public void Next_End()
+		{
+			//宝石の保留分を書き込む
+			MenuIAPoff();
+			GameMain.PlayerGameData.Jewel1 = GameMain.gameD.GameItemCnt[0];
+			GameMain.PlayerGameData.Jewel2 = GameMain.gameD.GameItemCnt[1];
+			GameMain.PlayerGameData.Jewel3 = GameMain.gameD.GameItemCnt[2];
+			GameMain.PlayerGameData.Jewel4 = GameMain.gameD.GameItemCnt[3];
+
+
+            if (GameMain.iventD.ReturnLose != 0 || GameMain.iventD.ReturnTimeOver != 0)
+            {//戦闘逃げるもしくは２０分戦闘
+                Action_End01();
+                Bg[0].runAction(SKAction.waitForDuration((float)1), new Action(Action_End03a));
+            }
+            else if (battleD.StageClear[0] == 0)
+            {//戦闘負け
+                GameMain.gameD.StageCnt[0]++;//次のステージへ
+                Action_End01();
+                FadeOut_Set(0.5f, new Action(Action_End02));
+                Sound_SE_Play_Start(5);
+            }
+            else if (battleD.StageClear[0] == 1)
+            {//戦闘勝ち
+                SKAction action1 = SKAction.repeatActionForever(SKAction.sequence(new SKAction[] { SKAction.scaleTo((float)(1.1), (float)3), SKAction.scaleTo((float)(0.9), (float)3) }));
+                Mes[0].runAction(action1);
+                if (GameMain.ItemMasterData[GameMain.gameD.MapGetItem[0]].Flag == 0)
+                {
+                    GameMain.menuD.MenuMiniStageItem[0] = GameMain.gameD.MapGetItem[0];
+                    GameMain.ItemMasterData[GameMain.gameD.MapGetItem[0]].Flag = 1;
+                }
+                GameMain.iventD.ReturnClearOld = GameMain.gameD.MapNum;
+                if (GameMain.PlayerGameData.NewOpenMap == GameMain.gameD.MapNum)
+                {//初めてのマップクリア
+                    if (GameMain.gameD.MapNum + 1 <= GameMain.MAP_MAX_NUM)
+                    {
+                        GameMain.MapMasterData[GameMain.gameD.MapNum + 1].Flag = 1;
+                    }
+
+                    GameMain.PlayerGameData.NewOpenMap = GameMain.gameD.MapNum + 1;
+
+                    GameMain.iventD.ReturnClear = GameMain.gameD.MapNum;
+                    GameMain.iventD.ReturnClearOld = 0;
+                }
+                else if (GameMain.gameD.MapNum == GameMain.MAP_MAX_NUM)
+                {
+                    GameMain.PlayerGameData.Stage20Cnt++;
+                }
+
+                Action_End01();
+                Bg[0].runAction(SKAction.waitForDuration((float)8), new Action(Action_End03b));
+            }
+
+            return;
+		}
+		public void Action_End01()
+		{
+            if (Set_Timer10 != null)
+            {
+                Set_Timer10.invalidate();
+            }
+            if (Set_TimerMenu != null)
+            {
+                Set_TimerMenu.invalidate();
+            }
+            Cmn.mesh_effect_01_off(6);
+            Cmn.renderTexture_camera_reset(Cmn.camera4);
+            Effct_Flg[0] = 0;
+            return;
+		}
+		public void Action_End02()
+		{
+            if (GodBtnFlg == 0 && MenuMiniBuyFlg == 0)
+            {
+                Scene_Change("Tap_Game", 0);
+            }
+            else
+            {
+                Bg[0].runAction(SKAction.waitForDuration((float)0.1), new Action(Action_End02));
+            }
+			return;
+		}
+
+        public void Action_End03a()
+        {
+            FadeOut_Set((float)0.75,new Action(Action_End04));
+            Sound_SE_Play_Start(5);
+            return;
+        }
+		public void Action_End03b()
+		{
+            if (battleD.StageClear[1] == 0)
+            {
+                battleD.StageClear[1] = 1;
+                FadeOut_Set((float)0.75,new Action(Action_End04));
+                Sound_SE_Play_Start(5);
+            }
+            return;
+		}
+        public void Action_End04()
+        {
+            Scene_Change("God_Room", 0);
+            return;
+        }
+	}
+}
