@@ -2,8 +2,6 @@ using UnityEngine;
 
 
 
-using GoogleMobileAds;
-using GoogleMobileAds.Api;
 using UnityEngine.Purchasing;
 using UnityEngine.Advertisements;
 

@@ -1,10 +1,7 @@
 using System.Linq.Expressions;
 using UnityEngine;
-using UnityEngine.Events;
 using UnityEngine.Advertisements;
-using UnityEngine.SocialPlatforms;
 using UnityEngine.Purchasing;
-using UnityEngine.SceneManagement;
 
 public partial class GameMain : SKSpriteKit
 {

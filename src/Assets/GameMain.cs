@@ -273,7 +273,7 @@ public partial class GameMain : SKSpriteKit {
 	}
 
 	/* システムメッセージ */
-	public void SystemText_Set(string str, int size, Action CallBack){
+	public void SystemText_Set(string str, int size, Action CallBack = null){
 		SystemText[0] = Message_Set(str, COMMON_WIDTH / 2, COMMON_HEIGHT / 2, ColorsLight[0], size, "Verdana", "Center");
 
 		SystemText[0].fontStyle = "Bold";

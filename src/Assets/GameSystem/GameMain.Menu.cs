@@ -122,7 +122,7 @@ public partial class GameMain : SKSpriteKit
                 }
 
                 MenuMini[14] = SKSpriteNode.init(MonsterPT_tex[WeaponMasterData[i + 1].Atr]);
-                Sprite_PSet(MenuMini[14], MenuMiniIcnPos[0]-40, MenuMiniIcnPos[1]-40, 1, 1, 1, false);
+                Sprite_PSet(MenuMini[14], MenuMiniIcnPos[0]-40, MenuMiniIcnPos[1]-40, 1, 1, 1, false, 0);
                 chgChild(MenuMini[14], objadd.MenuMini[14]);
 
                 // NEW

@@ -3,7 +3,6 @@ using System.Security.Cryptography;
 using UnityEngine;
 
 using UnityEngine.Purchasing;
-using UnityEngine.SocialPlatforms.GameCenter;
 using UnityEngine.Advertisements;
 
 public partial class GameMain : SKSpriteKit

@@ -148,7 +148,7 @@ public partial class GameMain : SKSpriteKit
             string Mssage = "女神の部屋";
             float Position_x1 = 14.0f;
             float Position_y1 = 28.0f;
-            Text.Add(Message_Set(Mssage, Position_x1, Position_y1, UIColor.whiteColor(),
+            Text.Add(Message_Set(Mssage, Position_x1, Position_y1, new UIColor.whiteColor(),
                 FontSize, "Verdana", "Left"));
             int a = this.addChild(Text[0]);
 
@@ -157,7 +157,7 @@ public partial class GameMain : SKSpriteKit
             Mssage = string.Format("{0:#,0}", GameMain.gameD.GOLD) + "G";
             Position_x1 = 550.0f;
             Position_y1 = 28.0f;
-            Text.Add(Message_Set(Mssage, Position_x1, Position_y1, UIColor.whiteColor(),
+            Text.Add(Message_Set(Mssage, Position_x1, Position_y1, new UIColor.whiteColor(),
                 FontSize, "Verdana", "Right"));
             Text[1].horizontalAlignmentMode = "SKLabelHorizontalAlignmentRight";
             Text[1].textWidth = 272.0f;
@@ -168,7 +168,7 @@ public partial class GameMain : SKSpriteKit
             Mssage = GameMain.gameD.LV.ToString();
             Position_x1 = 148.0f;
             Position_y1 = 79.0f;
-            Text.Add(Message_Set(Mssage, Position_x1, Position_y1, UIColor.whiteColor(),
+            Text.Add(Message_Set(Mssage, Position_x1, Position_y1, new UIColor.whiteColor(),
                 FontSize, "Verdana", "Right"));
             Text[2].horizontalAlignmentMode = "SKLabelHorizontalAlignmentRight";
             this.addChild(Text[2]);
@@ -177,7 +177,7 @@ public partial class GameMain : SKSpriteKit
             Mssage = GameMain.gameD.STR.ToString();
             Position_x1 = 310.0f;
             Position_y1 = 79.0f;
-            Text.Add(Message_Set(Mssage, Position_x1, Position_y1, UIColor.whiteColor(),
+            Text.Add(Message_Set(Mssage, Position_x1, Position_y1, new UIColor.whiteColor(),
                 FontSize, "Verdana", "Right"));
             Text[3].horizontalAlignmentMode = "SKLabelHorizontalAlignmentRight";
             this.addChild(Text[3]);
@@ -187,7 +187,7 @@ public partial class GameMain : SKSpriteKit
             Mssage = a.ToString() + "%";
             Position_x1 = 467.0f;
             Position_y1 = 79.0f;
-            Text.Add(Message_Set(Mssage, Position_x1, Position_y1, UIColor.whiteColor(),
+            Text.Add(Message_Set(Mssage, Position_x1, Position_y1, new UIColor.whiteColor(),
                 FontSize, "Verdana", "Right"));
             Text[4].horizontalAlignmentMode = "SKLabelHorizontalAlignmentRight";
             this.addChild(Text[4]);
@@ -197,7 +197,7 @@ public partial class GameMain : SKSpriteKit
             Mssage = a.ToString() + "%";
             Position_x1 = 620.0f;
             Position_y1 = 79.0f;
-            Text.Add(Message_Set(Mssage, Position_x1, Position_y1, UIColor.whiteColor(),
+            Text.Add(Message_Set(Mssage, Position_x1, Position_y1, new UIColor.whiteColor(),
                 FontSize, "Verdana", "Right"));
             Text[5].horizontalAlignmentMode = "SKLabelHorizontalAlignmentRight";
             this.addChild(Text[5]);
@@ -213,7 +213,7 @@ public partial class GameMain : SKSpriteKit
                 Mssage = GameMain.gameD.GameItemCnt[x].ToString();
                 Position_x1 = Gx[x];
                 Position_y1 = 119.0f;
-                Text.Add(Message_Set(Mssage, Position_x1, Position_y1, UIColor.whiteColor(),
+                Text.Add(Message_Set(Mssage, Position_x1, Position_y1, new UIColor.whiteColor(),
                     FontSize, "Verdana", "Right"));
                 Text[6 + x].horizontalAlignmentMode = "SKLabelHorizontalAlignmentRight";
                 this.addChild(Text[6 + x]);
@@ -225,12 +225,12 @@ public partial class GameMain : SKSpriteKit
             //長方形（マスク用）０
             float width = 470.0f;
             float height = 150.0f;
-            RectEffect[0] = Rect_Set(0.0f, height, COMMON_WIDTH, width, 1.0f, 1.0f, UIColor.whiteColor(), 0.0f);
+            RectEffect[0] = Rect_Set(0.0f, height, COMMON_WIDTH, width, 1.0f, 1.0f, new UIColor.whiteColor(), 0.0f);
             this.addChild(RectEffect[0]);
             RectEffect[0].hidden = true;//かならず表示を消す
 
             //長方形（マスク用）１
-            RectEffect[1] = Rect_Set(0.0f, height, COMMON_WIDTH, width, 1.0f, 1.0f, UIColor.whiteColor(), 0.0f);
+            RectEffect[1] = Rect_Set(0.0f, height, COMMON_WIDTH, width, 1.0f, 1.0f, new UIColor.whiteColor(), 0.0f);
             RectEffect[1].globalCompositeOperation = "light";
             this.addChild(RectEffect[1]);
             RectEffect[1].hidden = true;//かならず表示を消す 

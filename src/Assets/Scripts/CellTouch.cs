@@ -747,7 +747,7 @@ public class SKSpriteKit : MonoBehaviour
 			return temp;
 		}
 
-		public static SKAction sequence(SKAction[] actionTBL)
+		public static SKAction sequence(params SKAction[] actionTBL)
 		{
 			SKAction temp = new SKAction();
 			temp.ActName = "sequence";
@@ -774,7 +774,7 @@ public class SKSpriteKit : MonoBehaviour
 			return temp;
 		}
 
-		public static SKAction group(SKAction[] actionTBL)
+		public static SKAction group(params SKAction[] actionTBL)
 		{
 			SKAction temp = new SKAction();
 			temp.ActName = "group";
@@ -2770,7 +2770,7 @@ public static void SceneObjectClear()
 	}
 
 	// spr生成を短くする関数
-	public SKSpriteNode Sprite_Data_Make( string name, float x, float y, float x_scale, float y_scale, float trans )
+	public SKSpriteNode Sprite_Data_Make( string name, float x, float y, float x_scale = 1, float y_scale = 1, float trans = 1 )
 	{
 		SKSpriteNode spr = new SKSpriteNode( name );
 		spr.position = new CGPoint( x, CY( y ) );

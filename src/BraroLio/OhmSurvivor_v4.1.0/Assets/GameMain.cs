@@ -8,7 +8,7 @@ using UnityEngine.Advertisements;
 #pragma warning disable 0168		// 変数 'e' が宣言されていますが、使用されていません。
 
 //****************************************************************
-public class GameMain : SKSpriteKit
+public partial class GameMain : SKSpriteKit
 {
 
     //---------------------------------------
@@ -40,14 +40,8 @@ public class GameMain : SKSpriteKit
 		}
     }
 
-    public class MonsterData
+    public partial class MonsterData
     {
-        public int ID;
-        public string Name;
-        public int Hp;
-        public int Atr;
-        public int WkAtr;
-        public int[] Drop = new int[4];
 
         public MonsterData(int id, string name, int hp, int atr, int wkatr, int drop1, int drop2, int drop3, int drop4)
         {

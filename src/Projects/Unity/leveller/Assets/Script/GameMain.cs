@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using LEVELLER;
 using System;
 
 public partial class GameMain : SKSpriteKit
