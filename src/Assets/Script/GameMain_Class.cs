@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Purchasing;
 using UnityEngine.Advertisements;
@@ -9,56 +10,141 @@ using UnityEngine.Advertisements;
 //*************************//
 public partial class GameMain : SKSpriteKit
 {
+    //データ---------------------------------
+    public class BattleData 
+    {
+        public int AttackOffFlg = 0; 		    //攻撃開始フラグ
+        public int InitCnt;                     //初期化カウント
+        public int[] CharFlg = new int[4];	    //キャラ出現フラグ
+        public int[] CharNum = {0, 1, 2, 3};    //キャラ出現番号
+        public int[] CharWeapon = {0, 1, 2, 3}; //キャラ出現武器選択番号
+        public int[] CharEffect = {0, 1, 2, 3}; //キャラ出現武器エフェクト番号
+        public int[] CharAttack = {0, 60, 90, 120};//キャラ攻撃力
+        public int[] CharCnt = new int[4];      //キャラ移動カウント
+        public float[] CharCntF = new float[4]; //キャラ移動カウント(小数)
+        public int[] CharColor = {0, 2, 3, 4};  //キャラ出現色番号
+        public int[] MonsterFlg = new int[4];	//モンスター出現フラグ
+        public int[] MonsterCnt = new int[4];	//モンスター移動カウント
+        public int[] MonsterNum = {5, 0, 0, 0}; //モンスター出現番号
+        public float[] MonsterSize = {1.0f, 1.0f, 0.0f, 0.0f};    //モンスター倍率
+        public float[] MonsterDP = {1.0f, 1.0f, 0.0f, 0.0f};      //モンスター擬似奥行き係数
+        public int[] MonsterID = new int[5];	//モンスター用ID番号(MonsterTblNum値の５倍)
+        public int[] MonsterTblNum = new int[5];//モンスター特定IDテーブル番号
+        public string[] MonsterName = {"アーリマン", "ドラゴンゾンビ", "ベヒーモスライダー", "アーマードデーモン", "ウルティマ"};//モンスター名
+        public long[] MonsterHP = new long[5];		//モンスターHP
+        public long[] MonsterHPTbl = new long[5];	//モンスターHPテーブル
+        public int[] MonsterAtr = new int[5];	//モンスター属性
+        public int[] MonsterWkAtr = new int[5];	//モンスター弱点属性
+        public long[] SummonHP = new long[1];	//召喚ダメージ
+        public int[] DamageFlg = new int[4];	//ヒットエフェクト出現フラグ
+        public int[] DamageCnt = new int[4];	//ヒットエフェクトカウント
+        public int[] EffectCnt = new int[4];	//剣エフェクトカウント
+        public int[] EffectLZCnt = new int[4];	//レーザーカウント
+        public int[] ItemCnt = new int[4];		//アイテムカウント
+        public int[] StageClear = new int[4];	//同ステージで３回目のクリアのフラグ
+    }
+
+    public class ObjAddNumData 
+    {
+        public int[] Char = new int[4];
+        public int[] Weapon = new int[4];
+        public int[] Monster = new int[2];
+        public int[] MonsterBom = new int[64];
+        public int[] MonsterDamage = new int[TEXT_DAMAGE_NUM];
+        public int[] Item = new int[ITEM_OBJ_NUM];
+        public int[] Effect = new int[EFFECT_NUM];
+        public int[] EffectLZ = new int[EFFECT_LZ_NUM];
+        public int[] Mes = new int[4];
+        public int[] MenuIcn = new int[100];
+        public int[] MenuMini = new int[32];
+        public int[] GodIvent = new int[2];
+        public int[] GodDot = new int[2];
+    }
+
+    //シーン移行
+    public void Scene_Change(string scene, int se_no)//transitionの追加=フェードアウト
+    {
+        SKTransition action = SKTransition.fadeWithDuration(0.05f);
+        presentScene(scene);
+    }
+
     //メニュー----------------------------------------
 
     //女神の部屋
     public partial class God_Room : GameMain
     {
-        //データ---------------------------------
-        private class BattleData 
-        {
-            public int AttackOffFlg = 0; 		    //攻撃開始フラグ
-            public int[] CharFlg = new int[4];	    //キャラ出現フラグ
-            public int[] CharNum = {0, 1, 2, 3};    //キャラ出現番号
-            public int[] CharWeapon = {0, 1, 2, 3}; //キャラ出現武器選択番号
-            public int[] CharEffect = {0, 1, 2, 3}; //キャラ出現武器エフェクト番号
-            public int[] CharAttack = {0, 60, 90, 120};//キャラ攻撃力
-            public int[] CharCnt = new int[4];      //キャラ移動カウント
-            public int[] CharColor = {0, 2, 3, 4};  //キャラ出現色番号
-            public int[] MonsterFlg = new int[4];	//モンスター出現フラグ
-            public int[] MonsterCnt = new int[4];	//モンスター移動カウント
-            public int[] MonsterNum = {5, 0, 0, 0}; //モンスター出現番号
-            public float[] MonsterSize = {1.0f, 1.0f, 0.0f, 0.0f};    //モンスター倍率
-            public float[] MonsterDP = {1.0f, 1.0f, 0.0f, 0.0f};      //モンスター擬似奥行き係数
-            public int[] MonsterID = new int[5];	//モンスター用ID番号(MonsterTblNum値の５倍)
-            public int[] MonsterTblNum = new int[5];//モンスター特定IDテーブル番号
-            public string[] MonsterName = {"アーリマン", "ドラゴンゾンビ", "ベヒーモスライダー", "アーマードデーモン", "ウルティマ"};//モンスター名
-            public long[] MonsterHP = new long[5];		//モンスターHP
-            public int[] MonsterWkAtr = new int[5];	//モンスター弱点属性
-            public int[] DamageFlg = new int[4];	//ヒットエフェクト出現フラグ
-            public int[] DamageCnt = new int[4];	//ヒットエフェクトカウント
-            public int[] EffectCnt = new int[4];	//剣エフェクトカウント
-            public int[] EffectLZCnt = new int[4];	//レーザーカウント
-            public int[] ItemCnt = new int[4];		//アイテムカウント
-            public int[] StageClear = new int[4];	//同ステージで３回目のクリアのフラグ
-        }
+        public int GodBtnFlg;
+        NSTimer Set_Timer10;
+        NSTimer Set_TimerMenu;
+        public int Menu_TapFlg;
+        int MenuMiniBuyFlg;
 
-        private class ObjAddNumData 
-        {
-            public int[] Char = new int[4];
-            public int[] Weapon = new int[4];
-            public int[] Monster = new int[2];
-            public int[] MonsterBom = new int[64];
-            public int[] MonsterDamage = new int[TEXT_DAMAGE_NUM];
-            public int[] Item = new int[ITEM_OBJ_NUM];
-            public int[] Effect = new int[EFFECT_NUM];
-            public int[] EffectLZ = new int[EFFECT_LZ_NUM];
-            public int[] Mes = new int[4];
-            public int[] MenuIcn = new int[100];
-            public int[] MenuMini = new int[32];
-            public int[] GodIvent = new int[2];
-            public int[] GodDot = new int[2];
-        }
+        //メニュー用
+        List<SKSpriteNode> MenuP = new List<SKSpriteNode>();
+        public List<SKSpriteNode> MenuIcn = new List<SKSpriteNode>();
+        List<SKSpriteNode> MenuEtc = new List<SKSpriteNode>();
+        List<SKLabelNode> MenuText = new List<SKLabelNode>();
+        List<SKSpriteNode> MenuKey = new List<SKSpriteNode>();
+        List<SKSpriteNode> MenuSelect = new List<SKSpriteNode>();
+        List<SKSpriteNode> MenuMini = new List<SKSpriteNode>();
+        List<SKLabelNode> MenuMiniText = new List<SKLabelNode>();
+
+        float[] MenuXtbl = new float[]{90, 205, 320, 435, 550};
+        float[] MeneYtbl = new float[]{690, 128};
+        float MenuTextY = 62;
+        float[] MenuMiniIcnPos = new float[]{485, 786, 485, 918};
+        public int MenuMiniTextNum = 15;
+        public int MenuMiniTextH = 25;
+        public int[] MenuMiniONsetEndP = new int[2];
+
+        //その他
+        int[] Effct_Flg = new int[8];           //エフェクトフラグ
+
+        float[][] ObjPos = new float[][]{new float[]{cx, 387}, new float[]{cx, 75}, new float[]{cx, 829}, new float[]{533, 194}, new float[]{604, 27}, new float[]{349, 37}};
+
+        BattleData battleD = new BattleData();
+        ObjAddNumData objadd = new ObjAddNumData();
+
+        //背景用
+        List<SKSpriteNode> Bg = new List<SKSpriteNode>();
+        List<SKSpriteNode> BgPT = new List<SKSpriteNode>();
+        SKSpriteNode[] BgCoin = new SKSpriteNode[20];
+        SKSpriteNode[] GodCoin = new SKSpriteNode[20];
+
+        List<SKSpriteNode> WindowP = new List<SKSpriteNode>();
+
+        List<SKSpriteNode> Btn1 = new List<SKSpriteNode>();
+        List<SKSpriteNode> Btn2 = new List<SKSpriteNode>();
+
+        //女神の部屋用
+        SKSpriteNode[] GodIvent = new SKSpriteNode[5];
+        SKTexture[] GodIvent_tex = new SKTexture[2];
+        SKSpriteNode[] GodDot = new SKSpriteNode[2];
+        SKTexture[] goddot_tex = new SKTexture[2];
+        SKSpriteNode[] XchgJwl = new SKSpriteNode[4];
+        SKSpriteNode[] RoomItem = new SKSpriteNode[100];
+        List<SKLabelNode> GodIventText = new List<SKLabelNode>();
+        int GodIventTextNum = 8;                //イベントテキスト行数
+
+        //ボタン用
+        float[][] BtnPos = new float[][]{new float[]{80, 1088}, new float[]{240, 1088}, new float[]{400, 1088}, new float[]{4880, 1088}, new float[]{560, 1088},
+            new float[]{720, 1088}, new float[]{66, 536}, new float[]{194, 536}, new float[]{322, 536}, new float[]{450, 536}, new float[]{578, 536}, new float[]{706, 536}};
+
+        //アイテム用
+        SKTexture[][] item_tex = new SKTexture[][]{new SKTexture[8], new SKTexture[8], new SKTexture[8], new SKTexture[8]};
+
+        float[] ItemXtbl = new float[]{25, 177, 335, 493};
+        float[] CoinEftPos = new float[]{262, 26, 525, 735};
+
+        //テキスト用
+        List<SKLabelNode> Text = new List<SKLabelNode>();
+
+        //図形用
+        SKShapeNode[] RectEffect = new SKShapeNode[8];
+
+        //色用
+        UIColor[] Colors = new UIColor[]{new UIColor(1.0f,0,0,0),new UIColor(1.0f,0.5f,0,0),new UIColor(1.0f,1.0f,0,0),new UIColor(0,1.0f,0,0),new UIColor(0,0,1.0f,0),new UIColor(1.0f,0,1.0f,0),new UIColor(0,1.0f,1.0f,0), new UIColor(1.0f,1.0f,1.0f,0)};
+        UIColor[] Colors2 = new UIColor[]{new UIColor(1,1,1,0)};
 
         //ビューハンドラ-------------------------
         public void didMoveToView(SKView view)//シーンに入る前にコールされる
@@ -552,13 +638,6 @@ public partial class GameMain : SKSpriteKit
             {
                 MenuIcn[num].zRotation = 0.0f;
             }
-        }
-
-        //シーン移行
-        public void Scene_Change(string scene, int se_no)//transitionの追加=フェードアウト
-        {
-            SKTransition action = SKTransition.fadeWithDuration(0.05f);
-            presentScene(scene);
         }
 
         //ガチャボタン

@@ -300,12 +300,6 @@ public partial class GameMain : SKSpriteKit
         {
         }
 
-
-        public void Scene_Change(string scene, int se_no)
-        {
-            presentScene(scene);
-        }
-
     }
 
 }
