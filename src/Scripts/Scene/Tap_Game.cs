@@ -13,6 +13,54 @@ public partial class GameMain : SKSpriteKit
 
     public partial class Tap_Game : GameMain
 	{
+		public void Summon_Init()
+		{
+            int i;
+
+            //召喚
+            for (i = 0; i < 8; i++)
+            {
+                Summon[i] = Sprite_Data_Make("smn_0001", -640, 1136, 1, 1, 1);
+                Summon[i].hidden = true;
+                addChild(Summon[i]);
+            }
+
+            //召喚ボタン
+            SummonEffect[0] = Sprite_Data_Make("summon_btn", SummonBtnPos[0], SummonBtnPos[1], 1, 1, 1);
+            SummonEffect[0].hidden = GameMain.PlayerGameData.SummonAttackInfo[0] != 1;
+            addChild(SummonEffect[0]);
+
+            //召喚エフェクト
+            SummonEffect[2] = Sprite_Data_Make("btl_0002", MonsterPos[0][0], MonsterPos[0][1], 1, 1, 1);
+            SummonEffect[2].globalCompositeOperation = "light";
+            SummonEffect[2].hidden = true;
+            addChild(SummonEffect[2]);
+
+            RectEffect[4] = Rect_Set(0, 150, GameMain.COMMON_WIDTH, 470, 1, 1, new UIColor.whiteColor(), 0);
+            RectEffect[4].globalCompositeOperation = "light";
+            RectEffect[4].hidden = true;
+            addChild(RectEffect[4]);
+
+            //召喚ダメージ（攻撃１００回分）
+            battleD.SummonHP[0] = GameMain.PlayerGameData.STR * 100;
+            return;
+		}
+		public void Summon_Btn_Check()
+		{
+            if (battleD.AttackOffFlg != 0) return;
+            if (Char_NpcTurnFlg != 0) return;
+            if (GameMain.PlayerGameData.SummonAttackInfo[0] != 0) return;
+            //攻撃回数が１００回たまったら召喚ボタン表示
+            if (GameMain.gameD.CharAttackCnt[0] + GameMain.gameD.CharAttackCnt[1] + GameMain.gameD.CharAttackCnt[2] + GameMain.gameD.CharAttackCnt[3] < 100) return;
+
+            for (int i = 0; i < 4; i++)
+            {
+                TextAttack[i].runAction(SKAction.moveTo(new CGPoint(SummonBtnPos[0], SummonBtnPos[1]), (float)0.5));
+            }
+            SummonEffect[0].runAction(SKAction.sequence(new SKAction[] { SKAction.scaleTo(0, 0), SKAction.fadeAlphaTo(1, 0), SKAction.hiddenOnForDuration(0), SKAction.waitForDuration((float)0.5), SKAction.scaleTo((float)1.75, (float)0.1), SKAction.scaleTo(1, (float)0.1) }), new Action(Summon_Btn_SetEnd));
+            Char_NpcTurnFlg = 1;
+            return;
+		}
 		public void Summon_Btn_SetEnd()
 		{
             for (int i = 0; i < 4; i++)
@@ -455,6 +503,162 @@ public partial class GameMain : SKSpriteKit
 			Action_Start01();
 			battleD.InitCnt++;
 			return;
+		}
+
+		//タッチ処理
+		public void touchesBegan()
+		{
+            int i;
+
+            //タッチ防止処理
+            if (battleD.AttackOffFlg != 0) { return; }
+
+            //メニュー開いている最中
+            if (GameMain.MainMenuFlg[1] == 1)
+            {
+                //WebView起動中
+                if (WebView.WebViewFlg[0] == 0)
+                {
+                    GameMain_Menu_Tap();
+                }
+                else if (WebView.WebViewFlg[0] == 1)
+                {
+                    GameMain_WebView_Tap();
+                }
+                //ガチャ起動中
+                else if (WebView.WebViewFlg[0] == 2)
+                {
+                    GameMain_Gacha_Tap();
+                }
+
+                return;
+            }
+
+            //設定ボタン
+            if (SpriteKit_Touch_Check(BgPT[1]) == 1 && Effct_Flg[0] == 1)
+            {
+                //拡大縮小アクション
+                BgPT[1].runAction(SKAction.sequence(new SKAction[] { SKAction.scaleTo(1.0f, 0.0f), SKAction.scaleTo(1.75f, 0.1f), SKAction.scaleTo(1.0f, 0.1f) }));
+
+                //設定メニュー呼び出し
+                GameMain_Menu_On();
+                Sound_SE_Play_Start(1);
+                return;
+            }
+            //神様ボタン
+            if (SpriteKit_Touch_Check(BgPT[0]) == 1 && Effct_Flg[0] == 1)
+            {
+                GodBtnCheck();
+                return;
+            }
+            //召喚ボタン
+            if (SpriteKit_Touch_Check(SummonEffect[0]) == 1 && GameMain.PlayerGameData.SummonAttackInfo[0] == 1)
+            {
+                Summon_Btn_On();
+                return;
+            }
+
+            //メニュー画面
+            if (GameMain.menuD.MenuLevel[0] == 0 && GameMain.menuD.MenuLevel[1] == 0)
+            {
+                //メニュー画面のボタン
+                for (i = 0; i < 5; i++)
+                {
+                    if ((SpriteKit_Touch_Check(Btn1[i]) == 1 || SpriteKit_Touch_Check(Btn2[i]) == 1) && Effct_Flg[0] == 1)
+                    {
+                        Menu_Change(i, 0);
+                        Sound_SE_Play_Start(1);
+                        return;
+                    }
+                }
+                //メニュースクロール領域
+                if (SpriteKit_Touch_Check(WindowP[0]) == 1 && Effct_Flg[0] == 1)
+                {
+                    Menu_ScrollStop();
+                    GameMain.menuD.MenuLevelCnt[0]++;
+                    return;
+                }
+            }
+            //ミニメニューの場合ー＞レベル１の処理
+            else if (GameMain.menuD.MenuLevel[0] == 1 && GameMain.menuD.MenuLevel[1] == 0)
+            {
+                //決定ボタン各種
+                for (i = 0; i < 11; i++)
+                {
+                    if (SpriteKit_Touch_Check(MenuMini[3 + i]) == 1 && Effct_Flg[0] == 1)
+                    {
+                        if (MenuMiniBuyFlg == 0)
+                        {
+                            MenuMiniBuy(GameMain.menuD.MenuFlg[1], GameMain.menuD.MenuFlg[2], i, 0);
+                            GameMain.menuD.MenuLevel[1] = 1;
+                            Sound_SE_Play_Start(1);
+                        }
+                        return;
+                    }
+                }
+                //戻るボタン
+                if (SpriteKit_Touch_Check(MenuMini[1]) == 1 && Effct_Flg[0] == 1)
+                {
+                    if (MenuMiniBuyFlg == 0)
+                    {
+                        MenuMiniOFF();
+                        GameMain.menuD.MenuLevel[1] = 1;
+                        Sound_SE_Play_Start(2);
+                    }
+                    return;
+                }
+            }
+
+            //戦闘画面（メニューウィンドウより上）
+            if (SpriteKit_Touch_Check(Bg[0]) == 1 && SpriteKit_Touch_Check(WindowP[0]) == 0 && Effct_Flg[0] == 1)
+            {
+                Char_Attack(0);
+            }
+		}
+
+		//スワイプ処理
+		public void touchesMoved()
+		{
+            //ゲームプレイ以外は処理を飛ばす
+            if (battleD.AttackOffFlg != 0) { return; }
+
+            //メニュー開いている最中
+            if (GameMain.MainMenuFlg[1] != 0) { return; }
+
+            if (SpriteKit_Touch_Check(WindowP[0]) == 1 && Effct_Flg[0] == 1 && GameMain.menuD.MenuLevel[0] == 0)
+            {
+                if (Menu_Scroll(Cmn.move_wh[1] * -1) == 1) { GameMain.menuD.MenuLevel[2] = 1; }
+            }
+
+            //連打防止
+            GameMain.menuD.MenuLevelCnt[0] = 0;
+		}
+
+		public void touchesEnded()
+		{
+            //メニュー開いている最中
+            if (GameMain.MainMenuFlg[1] != 0) { return; }
+
+            if (battleD.AttackOffFlg == 0 &&
+                SpriteKit_Touch_Check(WindowP[0]) == 1 && Effct_Flg[0] == 1 &&
+                GameMain.menuD.MenuLevel[0] == 0 && GameMain.menuD.MenuLevel[1] == 0 &&
+                Menu_ScrollDecSet() == 0 && GameMain.menuD.MenuLevel[2] == 0 && Cmn.mouse_flg[1] == 0
+            )
+            {
+                Menu_Tap();
+            }
+
+            //連打防止
+            GameMain.menuD.MenuLevelCnt[0] = 0;
+            GameMain.menuD.MenuLevel[1] = 0;
+            GameMain.menuD.MenuLevel[2] = 0;
+
+            //アイコンゆれ終了用
+            int num = MenuIcnGet();
+            if (num != -1)
+            {
+                MenuIcn[num].zRotation = 0.0f;
+            }
 		}
 
 		//裏動作開始

@@ -700,6 +700,54 @@ public void Menu_SkillTimer()
 }
 
 /*======================================================================*/
+//スキル発動
+public void Skill_Set(int icn)
+{
+	//発動中・待ち時間中は発動しない
+	if (skillonD.SkillCtlData[0] != 0 || skillonD.SkillIntervalData[icn] > 0) return;
+
+	skillonD.SkillCtlData[0] = 1;
+	skillonD.SkillCtlData[2] = icn;
+	skillonD.SkillCtlDataF[1] = SkillMasterData[icn + 1].Duration * 60;	//1フレームは60fps前提
+	skillonD.SkillCtlData[1] = (int)skillonD.SkillCtlDataF[1];
+	skillonD.SkillIntervalData[icn] = SkillMasterData[icn + 1].Interval * 60;
+
+	//スキルの種類の倍率を上げる
+	for (int a = 0; a < 4; a++) skillonD.SkillAddData[a][SkillMasterData[icn + 1].Type] = 2.0f;
+
+	Skill_EffectON(1);
+}
+
+/*======================================================================*/
+//スキル終了
+public void Skill_StatusClear()
+{
+	MenuSkillText[skillonD.SkillCtlData[2]].hidden = true;
+
+	skillonD.SkillCtlData[0] = 0;
+	skillonD.SkillCtlData[1] = 0;
+	skillonD.SkillCtlData[2] = 0;
+	skillonD.SkillCtlDataF[0] = 0;
+	skillonD.SkillCtlDataF[1] = 0;
+	for (int a = 0; a < 4; a++) {
+		for (int b = 0; b < 4; b++) skillonD.SkillAddData[a][b] = 1.0f;
+	}
+
+	RectEffect[1].runAction(SKAction.sequence( new SKAction[]{ SKAction.fadeAlphaTo(0, 0.25f), SKAction.hiddenOffForDuration(0) }));
+}
+
+/*======================================================================*/
+//スキル発動中の光　flg:1で発動時のフラッシュ
+public void Skill_EffectON(int flg)
+{
+	RectEffect[1].hidden = false;
+	RectEffect[1].runAction(SKAction.sequence( new SKAction[]{
+		SKAction.fadeAlphaTo(flg, 0),
+		SKAction.repeatActionForever(SKAction.sequence( new SKAction[]{ SKAction.fadeAlphaTo(0.3f, 0.5f), SKAction.fadeAlphaTo(0.1f, 0.5f) }))
+	}));
+}
+
+/*======================================================================*/
 //このミニメニューは一つだけしか実処理に加担させない。
 //UIボタン予防
 public void MenuMini_Init()

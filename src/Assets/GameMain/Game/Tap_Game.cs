@@ -71,7 +71,7 @@ public partial class GameMain : SKSpriteKit
 
 		int[]				Timer10Cnt = new int[8];			//10分の1のタイマー用カウント
 		int[]				TimeS = new int[8];
-		int     Effect_time;
+		float   Effect_time;
 		int     Effect_timeSE;
 
 		float[]	 	 	SummonBtnPos = new float[]{62, 240};	//召喚Btントリガー用
@@ -547,6 +547,86 @@ public partial class GameMain : SKSpriteKit
 		public void Char_SetEnd4()
 		{
 			battleD.CharFlg[3] = 2; 
+		}
+
+		//**********************************
+		//	武器用
+		//**********************************
+		//--------------------------------------------
+		//	武器初期化処理
+		//--------------------------------------------
+		public void Weapon_Init(int cnt)
+		{
+			battleD.CharWeapon[0] = PlayerGameData.CharWeapon[0];
+			battleD.CharWeapon[1] = PlayerGameData.CharWeapon[1];
+			battleD.CharWeapon[2] = PlayerGameData.CharWeapon[2];
+			battleD.CharWeapon[3] = PlayerGameData.CharWeapon[3];
+
+			Weapon_PcSet(0,cnt, 0);
+			Weapon_NpcSet(1,cnt, 0);
+			Weapon_NpcSet(2,cnt, 0);
+			Weapon_NpcSet(3,cnt, 0);
+		}
+		public void Weapon_PcSet(int num,int cnt,int flg)
+		{
+			string pic = "wpn_" + ToString(string.Format("{0:D4}",battleD.CharWeapon[num]));
+			weapon_tex[num] = new SKTexture[3][];
+
+			weapon_tex[num][0] = new SKTexture[3];
+			weapon_tex[num][1] = new SKTexture[5];
+			weapon_tex[num][2] = new SKTexture[4];
+
+			for(int j = 0;j<3;j++)
+			{
+				for(int i = 0;i<weapon_tex[num][j].Length;i++)
+				{
+					weapon_tex[num][j][i] = Texture_Make_TexSize(i, j, pic, 5, 5);
+				}
+			}
+
+			Weapon[num]=SKSpriteNode.init(weapon_tex[num][0][0]);
+			float x, y;
+			x=CharPos[num][0];
+			y=CharPos[num][1];
+			SKAction action;
+			if(flg == 0)
+			{
+				Weapon[num].position=new CGPoint(x-400,y);
+				action = SKAction.moveTo(new CGPoint(x,y),0.5f);
+			}
+			else
+			{
+				Weapon[num].position=new CGPoint(x,y);
+				SKAction grp1 = SKAction.group(new SKAction[]{SKAction.scaleTo(1.0f,0.25f), SKAction.rotateToXYZ(0*(float)M_PI,0*(float)M_PI,1.0f*60f/720*((float)M_PI),0.25f)});
+				action = SKAction.sequence(new SKAction[]{SKAction.scaleTo(30f,0.0f), grp1, SKAction.rotateToAngle(0, 0, false)});
+			}
+			Weapon[num].runAction(action);
+			Weapon[num].ActionGuard=1;//アクションが終わりまで武器のアクションを禁止
+
+			if(cnt==0)
+			{
+				objadd.Weapon[num] = addChild(Weapon[num]);
+			}
+			else
+			{
+				chgChild(Weapon[num],objadd.Weapon[num]);
+			}
+
+			Effect_Set(num, WeaponMasterData[battleD.CharWeapon[num]].EffectID);
+		}
+		public void Weapon_NpcSet(int num,int cnt,int flg)
+		{
+			if(battleD.CharNum[num] != 0)
+			{
+				Weapon_PcSet(num,cnt,flg);
+			}
+			else if(cnt==0)
+			{
+				Weapon[num] = SKSpriteNode.init(weapon_tex[0][0][0]);
+				Weapon[num].position=new CGPoint(CharPos[num][0] - 400,CharPos[num][1]);
+				Weapon[num].hidden = true;
+				objadd.Weapon[num] = addChild(Weapon[num]);
+			}
 		}
 
 		//--------------------------------------------

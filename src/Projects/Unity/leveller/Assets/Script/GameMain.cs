@@ -390,5 +390,16 @@ public partial class GameMain : SKSpriteKit
 			Effct_Cnt[0]++;
 		}
 
+		public void Timer_Check02()
+		{
+			if (TimeS[5] <= Effct_Cnt[0]) {
+				Set_Timer02.invalidate();
+
+				Cmn.mesh_effect_01_off(6);
+				Effct_Flg[0] = 1;
+			}
+			Effct_Cnt[0]++;
+		}
+
 	}
 }
