@@ -42,7 +42,7 @@ public static class Program
 				foreach (var node in SKSpriteKit.AnyObject.Where(o => !o.hidden))
 				{
 					if (node is SKSpriteKit.SKLabelNode label) output.WriteLine($"label {label.text} ({node.position.x},{node.position.y})");
-					else if ((node.ImgName != "" ? node.ImgName : node.texture?.image?.texture2D?.name) is string name)
+					else if ((node.ImgName != "" ? node.ImgName : node.texture?.image?.texture2D?.name ?? node.texture?.image?.sprite?.texture?.name) is string name)
 						output.WriteLine($"sprite {name} ({node.position.x},{node.position.y})");
 				}
 				output.WriteLine("end");
