@@ -159,8 +159,6 @@ namespace UnityEngine
         internal static bool inFrame;
         private static readonly Dictionary<Type, MethodInfo[]> messages = new Dictionary<Type, MethodInfo[]>();
 
-        public static int frameCount { get; private set; }
-
         public static void Frame()
         {
             inFrame = true;
@@ -178,7 +176,6 @@ namespace UnityEngine
                 Object[] gone = pending.ToArray();
                 pending.Clear();
                 foreach (Object o in gone) Object.DestroyImmediate(o);
-                frameCount++;
             }
         }
 
@@ -296,13 +293,11 @@ namespace UnityEngine
 
     public class AudioSource : Behaviour
     {
-        private bool playing;
         public AudioClip clip { get; set; }
         public bool loop { get; set; }
         public float volume { get; set; } = 1f;
-        public bool isPlaying { get { return playing; } }
-        public void Play() { playing = true; }
-        public void Stop() { playing = false; }
+        public void Play() { }
+        public void Stop() { }
         public void PlayOneShot(AudioClip clip) { }
     }
 

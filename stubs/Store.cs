@@ -23,24 +23,18 @@ namespace UnityEngine.Purchasing
 
     public class ProductCollection
     {
-        private readonly Product[] _all;
-        public ProductCollection(Product[] all) { _all = all; }
-        public Product[] all { get { return _all; } }
+        public Product[] all { get; }
     }
 
     public class Product
     {
-        private readonly ProductMetadata _metadata;
-        public Product(ProductMetadata metadata) { _metadata = metadata; }
-        public ProductMetadata metadata { get { return _metadata; } }
+        public ProductMetadata metadata { get; }
     }
 
     public class ProductMetadata
     {
-        private readonly string _title, _price;
-        public ProductMetadata(string localizedTitle, string localizedPriceString) { _title = localizedTitle; _price = localizedPriceString; }
-        public string localizedTitle { get { return _title; } }
-        public string localizedPriceString { get { return _price; } }
+        public string localizedTitle { get; }
+        public string localizedPriceString { get; }
     }
 }
 
