@@ -6,14 +6,13 @@ using Xunit;
 // 仕事20, 21: ゴッドボタン -> リワード広告 -> ガチャ、自動タップ時間の課金
 public class ShopTests
 {
-	static readonly string[] Battle = Room.FirstVisit.Then(Room.Sortie).Then("wait 100");
 	static readonly string[] GodButton = { "tap 533 194", "wait 120" };
 
 	[Fact]
 	public void GodButtonShowsAnAdThenTheGachaPaysItsPrizeIntoGold()
 	{
 		using var run = new Run();
-		string output = run.Play(Battle.Then(GodButton).Then("show", "tap 320 878", "wait 1000", "show", "tap 320 878", "wait 300", "show"));
+		string output = run.Play(Battle.Enter.Then(GodButton).Then("show", "tap 320 878", "wait 1000", "show", "tap 320 878", "wait 300", "show"));
 		Assert.Contains("sprite gacha_handle (320,878)", Run.Shown(output, 0));
 		string prize = Run.Shown(output, 1).Single(l => l.EndsWith("G (536,67)"));
 		Assert.Matches(@"^label [1-9][\d,]*G \(536,67\)$", prize);
@@ -25,7 +24,7 @@ public class ShopTests
 	public void TheSixthGodButtonOfADayShowsNoAd()
 	{
 		using var run = new Run();
-		run.Play(Battle.Then(GodButton));
+		run.Play(Battle.Enter.Then(GodButton));
 		run.Saved("PlayerDataPlayDayGodBtnNum", "5");
 		string output = run.Play(Room.SecondVisit.Then(Room.Sortie).Then("wait 100").Then(GodButton).Then("show"));
 		Assert.Contains("sprite button_kago (533,194)", Run.Shown(output, 0));
@@ -40,7 +39,7 @@ public class ShopTests
 		Environment.SetEnvironmentVariable("MEGADAN_PREFS", run.Prefs);
 		var output = new StringWriter();
 		Program.Start();
-		foreach (string line in Battle.Then("show")) Program.Command(line, output);
+		foreach (string line in Battle.Enter.Then("show")) Program.Command(line, output);
 		Assert.Null(GameMain.MenuIAPcontroller);
 		Assert.Contains("sprite button_tab_04_off (4880,1088)", Run.Shown(output.ToString()));
 		Assert.Contains("label 0 (148,119)", Run.Shown(output.ToString()));

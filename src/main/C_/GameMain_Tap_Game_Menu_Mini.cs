@@ -710,7 +710,6 @@ public void Skill_Set(int icn)
 	skillonD.SkillCtlData[2] = icn;
 	skillonD.SkillCtlDataF[1] = SkillMasterData[icn + 1].Duration * 60;	//1フレームは60fps前提
 	skillonD.SkillCtlData[1] = (int)skillonD.SkillCtlDataF[1];
-	skillonD.SkillIntervalData[icn] = SkillMasterData[icn + 1].Interval * 60;
 
 	//スキルの種類の倍率を上げる
 	for (int a = 0; a < 4; a++) skillonD.SkillAddData[a][SkillMasterData[icn + 1].Type] = 2.0f;
@@ -723,6 +722,8 @@ public void Skill_Set(int icn)
 public void Skill_StatusClear()
 {
 	MenuSkillText[skillonD.SkillCtlData[2]].hidden = true;
+	//待ち時間は効果が切れてから
+	skillonD.SkillIntervalData[skillonD.SkillCtlData[2]] = SkillMasterData[skillonD.SkillCtlData[2] + 1].Interval * 60;
 
 	skillonD.SkillCtlData[0] = 0;
 	skillonD.SkillCtlData[1] = 0;
