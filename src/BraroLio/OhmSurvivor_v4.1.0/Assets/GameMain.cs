@@ -42,7 +42,6 @@ public partial class GameMain : SKSpriteKit
 
     public partial class MonsterData
     {
-
         public MonsterData(int id, string name, int hp, int atr, int wkatr, int drop1, int drop2, int drop3, int drop4)
         {
             ID = id;
