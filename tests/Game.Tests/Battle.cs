@@ -15,7 +15,7 @@ public static class Battle
 
 	// 同じ所をn回、wフレームおきにタップ
 	public static string[] Taps(string xy, int n, int w) =>
-		Enumerable.Repeat(new[] { "tap " + xy, "wait " + w }, n).SelectMany(l => l).ToArray();
+		Room.Repeat(n, "tap " + xy, "wait " + w);
 
 	// showの一回分のラベル(文字, x, y)
 	public static (string text, float x, float y)[] Labels(string[] shown) =>

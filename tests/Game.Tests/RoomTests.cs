@@ -4,8 +4,6 @@ using Xunit;
 
 public class RoomTests
 {
-	static string[] Repeat(int n, params string[] lines) => Enumerable.Repeat(lines, n).SelectMany(l => l).ToArray();
-
 	// 仕事2: 部屋に入るとステータス(ゴールド、LV、STR、DEX、LUK、宝石)が出て、保存される
 	[Fact]
 	public void EnteringTheRoomShowsTheStatusAndSavesIt()
@@ -23,7 +21,7 @@ public class RoomTests
 	public void TheFirstVisitsContractLinesAdvanceOnTapsToTheEnd()
 	{
 		using var run = new Run();
-		string output = run.Play(Room.Enter.Then("show").Then(Repeat(10, Room.Next)).Then("show").Then(Room.Next).Then("show"));
+		string output = run.Play(Room.Enter.Then("show").Then(Room.Repeat(10, Room.Next)).Then("show").Then(Room.Next).Then("show"));
 		Assert.Contains("sprite fukidashi (180,268)", Run.Shown(output, 0));
 		Assert.Contains("label 何、あなた？至高神である私 (45,190)", Run.Shown(output, 0));
 		Assert.Contains("label まぁいけば大体わかるでしょ (45,190)", Run.Shown(output, 1));
@@ -61,7 +59,7 @@ public class RoomTests
 	public void SortieFromMap1LeadsToTheBattle()
 	{
 		using var run = new Run();
-		string output = run.Play(Room.FirstVisit.Then("tap 90 690", "wait 30", "show", "tap 485 918", "wait 60", "show", "tap 320 387").Then(Repeat(150, "wait 1", "show")));
+		string output = run.Play(Room.FirstVisit.Then("tap 90 690", "wait 30", "show", "tap 485 918", "wait 60", "show", "tap 320 387").Then(Room.Repeat(150, "wait 1", "show")));
 		Assert.Contains("label ダンジョン名：近場の洞窟 (82,690)", Run.Shown(output, 0));
 		Assert.Contains("sprite sally_btn (485,918)", Run.Shown(output, 0));
 		Assert.Contains("sprite fukidashi (180,268)", Run.Shown(output, 1));
@@ -120,7 +118,7 @@ public class RoomTests
 	public void TabsAreIgnoredWhileTheGoddessTalksAPanelOrTheMenuIsOpen()
 	{
 		using var run = new Run();
-		string output = run.Play(Room.Enter.Then("tap 322 536", "wait 10", "show").Then(Repeat(11, Room.Next))
+		string output = run.Play(Room.Enter.Then("tap 322 536", "wait 10", "show").Then(Room.Repeat(11, Room.Next))
 			.Then("tap 90 690", "wait 30", "tap 322 536", "wait 10", "show", "tap 592 664", "wait 30", "tap 604 27", "wait 30", "tap 322 536", "wait 10", "show"));
 		for (int n = 0; n < 3; n++) Assert.Contains("sprite button_tab_06 (66,536)", Run.Shown(output, n));
 		Assert.Contains("sprite fukidashi (180,268)", Run.Shown(output, 0));
