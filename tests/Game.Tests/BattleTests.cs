@@ -9,7 +9,7 @@ public class BattleTests
 	public void TapOnTheFieldDamagesTheMonster()
 	{
 		using var run = new Run();
-		string output = run.Play(Battle.Lines(Battle.Enter, "show", "tap 320 387", "wait 3", "show"));
+		string output = run.Play(Battle.Lines(Battle.Enter, "show", "tap 550 385", "wait 3", "show"));	// 立っているモンスターの上
 		long damage = Assert.Single(Battle.Damage(Run.Shown(output, 1)));
 		Assert.Contains(damage, new long[] { 6, 12 });	// STR 6、クリティカルで倍
 		Assert.Equal(Math.Max(Battle.Hp(Run.Shown(output, 0)) - damage, 0), Battle.Hp(Run.Shown(output, 1)));

@@ -5,8 +5,8 @@ public static class Room
 {
 	public static readonly string[] Enter = { "wait 200", "tap 407 732", "wait 150" };
 
-	// 女神のセリフを一つ送る(room_bgをタップ)
-	public static readonly string[] Next = { "tap 320 387", "wait 30" };
+	// 女神のセリフを一つ送る(room_bgの中心から離れた所をタップ)
+	public static readonly string[] Next = { "tap 100 250", "wait 30" };
 
 	// 初回: 部屋に入り、契約のセリフ(11件)を最後まで送る
 	public static readonly string[] FirstVisit = Enter.Then(Repeat(11, Next));
