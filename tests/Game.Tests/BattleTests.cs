@@ -78,7 +78,7 @@ public class BattleTests
 		Assert.Equal("998", Battle.Pref(run, "PlayerDataGOLD"));
 	}
 
-	// 仕事16: スキルを覚えて使う(ムラサメ): 効果時間が減り、その間ダメージが倍、切れると待ち時間が減っていく
+	// 仕事16: スキルを覚えて使う(ムラサメ): 効果時間が減り、その間ダメージが倍、切れるとすぐ同じ所で待ち時間が減っていく
 	[Fact]
 	public void LearnedSkillRunsThenWaits()
 	{
@@ -87,16 +87,15 @@ public class BattleTests
 		run.Saved("PlayerDataGOLD", "100000");
 		string output = run.Play(Battle.Lines(Battle.Enter, "tap 550 690", "wait 60", "tap 485 918", "wait 200", "show",
 			"tap 550 690", "wait 60", "show", "tap 320 387", "wait 3", "show",
-			"wait 1200", "tap 320 387", "wait 3", "show", "tap 80 1088", "wait 30", "show", "wait 60", "show"));
+			"wait 1200", "tap 320 387", "wait 3", "show", "wait 60", "show"));
 		Assert.Equal("0G", Battle.At(Run.Shown(output, 0), 550, 28));
 		Assert.DoesNotContain("sprite item_lock (550,690)", Run.Shown(output, 0));
 		Assert.Equal("19", Battle.At(Run.Shown(output, 1), 550, 690));	// 効果時間20秒
 		Assert.Contains(Assert.Single(Battle.Damage(Run.Shown(output, 2))), new long[] { 12, 24 });
-		Assert.Null(Battle.At(Run.Shown(output, 3), 550, 690));
 		Assert.Contains(Assert.Single(Battle.Damage(Run.Shown(output, 3))), new long[] { 6, 12 });
-		int wait = int.Parse(Battle.At(Run.Shown(output, 4), 550, 690));
+		int wait = int.Parse(Battle.At(Run.Shown(output, 3), 550, 690));
 		Assert.InRange(wait, 170, 179);	// 待ち時間180秒は効果が切れてから
-		Assert.Equal((wait - 1).ToString(), Battle.At(Run.Shown(output, 5), 550, 690));
+		Assert.Equal((wait - 1).ToString(), Battle.At(Run.Shown(output, 4), 550, 690));
 	}
 
 	// 仕事17: NPCを雇ってパーティーに入れる: 一人で攻撃する

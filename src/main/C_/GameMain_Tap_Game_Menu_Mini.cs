@@ -721,8 +721,8 @@ public void Skill_Set(int icn)
 //スキル終了
 public void Skill_StatusClear()
 {
-	MenuSkillText[skillonD.SkillCtlData[2]].hidden = true;
-	//待ち時間は効果が切れてから
+	//待ち時間は効果が切れてから、同じ所に待ち時間の色で
+	MenuSkillText[skillonD.SkillCtlData[2]].color = Colors[6];
 	skillonD.SkillIntervalData[skillonD.SkillCtlData[2]] = SkillMasterData[skillonD.SkillCtlData[2] + 1].Interval * 60;
 
 	skillonD.SkillCtlData[0] = 0;
