@@ -20,15 +20,20 @@ public class ShopTests
 		Assert.Contains("PlayerDataGOLD\t" + prize.Split(' ')[1].TrimEnd('G').Replace(",", ""), File.ReadAllText(run.Prefs));
 	}
 
+	// 一日5回まで: その日の6回目は広告なし、前の日に5回なら今日の1回目でガチャが開く
 	[Fact]
-	public void TheSixthGodButtonOfADayShowsNoAd()
+	public void TheSixthGodButtonOfADayShowsNoAdAndTheNextDayCountsAgain()
 	{
 		using var run = new Run();
 		run.Play(Battle.Enter.Then(GodButton));
 		run.Saved("PlayerDataPlayDayGodBtnNum", "5");
-		string output = run.Play(Room.SecondVisit.Then(Room.Sortie).Then("wait 100").Then(GodButton).Then("show"));
+		string[] press = Room.SecondVisit.Then(Room.Sortie).Then("wait 100").Then(GodButton).Then("show");
+		string output = run.Play(press);
 		Assert.Contains("sprite button_kago (533,194)", Run.Shown(output, 0));
 		Assert.DoesNotContain("sprite gacha_handle (320,878)", Run.Shown(output, 0));
+		run.Saved("PlayerDataPlayDay", DateTime.Today.AddDays(-1).ToString("yyyy/MM/dd"));
+		run.Saved("PlayerDataPlayDayGodBtnNum", "5");
+		Assert.Contains("sprite gacha_handle (320,878)", Run.Shown(run.Play(press)));
 	}
 
 	// 課金のスタンドインは未払い: テスト自身の呼び出しだけが購入の完了/失敗を演じる

@@ -10,7 +10,7 @@ public partial class GameMain : SKSpriteKit {
 	public static void GodBtnOnCheck(int mode) {
 		DateTime date = DateTime.Today;
 
-		PlayerGameData.PlayDay = date.ToString("d");
+		PlayerGameData.PlayDay = date.ToString("yyyy/MM/dd");
 		PlayerGameData.PlayDayGodBtnNum	= PlayerPrefs.GetInt("PlayerDataPlayDayGodBtnNum");
 		string tmpPlayDay = PlayerPrefs.GetString("PlayerDataPlayDay");
 		if (tmpPlayDay == string.Empty) {
