@@ -20,7 +20,7 @@ public partial class GameMain : SKSpriteKit
         WeaponMasterData[7] = new GameMain.WeaponData(7, "精神統一棒", 8, 260, 0.01f, 0.02f, 0, 0, new int[8] { 0, 0, 0, 0, 0, 0, 0, 0 }, 0, new UIColor(1f, 1f, 1f, 1f), 1920000, "振り回すことで精神の統一をはかる棒", 1, 0, 0);
         WeaponMasterData[8] = new GameMain.WeaponData(8, "世界樹の枝", 8, 516, 0.01f, 0.03f, 0, 0, new int[8] { 0, 0, 0, 0, 0, 0, 0, 0 }, 0, new UIColor(1f, 1f, 1f, 1f), 40320000, "世界を支えると云われる大木の枝", 1, 0, 0);
         WeaponMasterData[9] = new GameMain.WeaponData(9, "如意棒", 8, 1028, 0.01f, 0.04f, 0, 0, new int[8] { 0, 0, 0, 0, 0, 0, 0, 0 }, 0, new UIColor(1f, 1f, 1f, 1f), 358400000, "自由自在に伸びるといわれる超強力な神棒", 1, 0, 0);
-        WeaponMasterData[10] = new GameMain.WeaponData(10, "バスガルズオルズ", 8, 2052, 0.01f, 0.05f, 0, 0, new int[8] { 0, 0, 0, 0, 0, 0, 0, 0 }, 0, new UIColor(1f, 1f, 1f, 1f), 502272000, "殴られたもの皆、気絶する恐ろしい棒", 1, 0, 0);
+        WeaponMasterData[10] = new GameMain.WeaponData(10, "バスガルズオルズ", 8, 2052, 0.01f, 0.05f, 0, 0, new int[8] { 0, 0, 0, 0, 0, 0, 0, 0 }, 0, new UIColor(1f, 1f, 1f, 1f), 5022720000, "殴られたもの皆、気絶する恐ろしい棒", 1, 0, 0);
 
         WeaponMasterData[11] = new GameMain.WeaponData(11, "ウッドナイフ", 9, 5, 0.01f, 0f, 0, 0, new int[8] { 0, 0, 0, 0, 0, 0, 0, 0 }, 2, new UIColor(1f, 1f, 1f, 1f), 0, "木で出来ていてあまり切れないナイフ", 2, 1, 1);
         WeaponMasterData[12] = new GameMain.WeaponData(12, "スチールナイフ", 9, 10, 0.01f, 0f, 0, 0, new int[8] { 0, 0, 0, 0, 0, 0, 0, 0 }, 2, new UIColor(1f, 1f, 1f, 1f), 58, "鋼で作られた鈍く光るナイフ", 2, 0, 1);

@@ -127,6 +127,12 @@ public class BattleTests
 		Assert.Equal("11", Battle.At(Run.Shown(output, 1), 310, 79));	// LV1 1 + 鋼の棒 10
 		Assert.Contains("sprite item_check (205,690)", Run.Shown(output, 1));
 		Assert.Equal("2,0,0,0", Battle.Pref(run, "PlayerDataCharWeapon"));
+
+		// 棒の最上位(バスガルズオルズ)は 5,022,720,000G: 6億Gでは買えない
+		run.Saved("MasterWeaponHidden", string.Join(",", Battle.Pref(run, "MasterWeaponHidden").Split(',').Select((v, i) => i == 9 ? "1" : v)));
+		run.Saved("PlayerDataGOLD", "600000000");
+		string top = run.Play(Battle.Lines(Battle.Enter, "tap 400 1088", "wait 30", "tap 550 818", "wait 60", "tap 485 918", "wait 200", "show"));
+		Assert.Equal("600,000,000G", Battle.At(Run.Shown(top), 550, 28));
 	}
 
 	// 仕事19: 召喚: 攻撃回数がたまるとボタンが出て、タップでモンスターに召喚のダメージ(STR x 100)
