@@ -24,6 +24,17 @@ public class EngineTests
 	}
 
 	[Fact]
+	public void RotateByEndsAtTheStartAnglePlusTheTurn()
+	{
+		var node = new SKNode { zRotation = 1 };
+		AnyObject.Add(node);
+		node.runAction(SKAction.rotateByAngle(-2 * M_PI, 0.5f));
+		for (int i = 0; i < 31; i++) SKActionTree();
+		Assert.Equal(1 - 2 * M_PI, node.zRotation, 3);
+		AnyObject.Remove(node);
+	}
+
+	[Fact]
 	public void TimerFiresOncePerIntervalUntilInvalidated()
 	{
 		int fired = 0;

@@ -1659,13 +1659,14 @@ public class SKSpriteKit : MonoBehaviour
 					act.Mcnt[0] = (int)(tm * act.duration);
 					if (act.Mcnt[0] <= 0) act.Mcnt[0] = 1;
 					act.MZrotate = (act.zRotation / act.Mcnt[0]);
+					act.Mcnt[2] = SKSpriteKit.AnyObject[i].zRotation;	// 開始角度
 					act.Mflg[1] = 1;
 				}
 				SKSpriteKit.AnyObject[i].zRotation += act.MZrotate;
 				act.Mcnt[1] += 1;
 				if (act.Mcnt[0] <= act.Mcnt[1])
 				{
-					SKSpriteKit.AnyObject[i].zRotation = act.zRotation;
+					SKSpriteKit.AnyObject[i].zRotation = act.Mcnt[2] + act.zRotation;
 					act.Mcnt[1] = 0;
 					act.Mflg[0] = 1;
 					end = 1;
@@ -1683,13 +1684,13 @@ public class SKSpriteKit : MonoBehaviour
 					if (act.zRflg == true)
 					{
 						float a = (act.zRotation - SKSpriteKit.AnyObject[i].zRotation);
-						if (a < -180)
+						if (a < -M_PI)
 						{
-							act.MZrotate = (a + 360) / act.Mcnt[0];
+							act.MZrotate = (a + 2 * M_PI) / act.Mcnt[0];
 						}
-						else if (180 < a)
+						else if (M_PI < a)
 						{
-							act.MZrotate = (a - 360) / act.Mcnt[0];
+							act.MZrotate = (a - 2 * M_PI) / act.Mcnt[0];
 						}
 						else
 						{
@@ -1738,7 +1739,7 @@ public class SKSpriteKit : MonoBehaviour
 			}
 		}
 		// 現在の角度に毎フレーム加算する。		
-		// 角度が３６０又は－３６０に達したとき値を０にする
+		// 角度が３６０度又は－３６０度(±2π)に達したとき値を０にする
 		else if (act.ActName == "rotateToXYZ0")
 		{
 			if (act.Mflg[0] == 0)
@@ -1754,7 +1755,7 @@ public class SKSpriteKit : MonoBehaviour
 				SKSpriteKit.AnyObject[i].zRotation += act.zRotation;
 				if (0 <= act.xRotation)
 				{
-					if (360 <= SKSpriteKit.AnyObject[i].xRotation)
+					if (2 * M_PI <= SKSpriteKit.AnyObject[i].xRotation)
 					{
 						SKSpriteKit.AnyObject[i].xRotation = 0;
 						act.xRotation = 0;
@@ -1762,7 +1763,7 @@ public class SKSpriteKit : MonoBehaviour
 				}
 				else
 				{
-					if (SKSpriteKit.AnyObject[i].xRotation <= -360)
+					if (SKSpriteKit.AnyObject[i].xRotation <= -2 * M_PI)
 					{
 						SKSpriteKit.AnyObject[i].xRotation = 0;
 						act.xRotation = 0;
@@ -1770,7 +1771,7 @@ public class SKSpriteKit : MonoBehaviour
 				}
 				if (0 <= act.yRotation)
 				{
-					if (360 <= SKSpriteKit.AnyObject[i].yRotation)
+					if (2 * M_PI <= SKSpriteKit.AnyObject[i].yRotation)
 					{
 						SKSpriteKit.AnyObject[i].yRotation = 0;
 						act.yRotation = 0;
@@ -1778,7 +1779,7 @@ public class SKSpriteKit : MonoBehaviour
 				}
 				else
 				{
-					if (SKSpriteKit.AnyObject[i].yRotation <= -360)
+					if (SKSpriteKit.AnyObject[i].yRotation <= -2 * M_PI)
 					{
 						SKSpriteKit.AnyObject[i].yRotation = 0;
 						act.yRotation = 0;
@@ -1786,7 +1787,7 @@ public class SKSpriteKit : MonoBehaviour
 				}
 				if (0 <= act.zRotation)
 				{
-					if (360 <= SKSpriteKit.AnyObject[i].zRotation)
+					if (2 * M_PI <= SKSpriteKit.AnyObject[i].zRotation)
 					{
 						SKSpriteKit.AnyObject[i].zRotation = 0;
 						act.zRotation = 0;
@@ -1794,7 +1795,7 @@ public class SKSpriteKit : MonoBehaviour
 				}
 				else
 				{
-					if (SKSpriteKit.AnyObject[i].zRotation <= -360)
+					if (SKSpriteKit.AnyObject[i].zRotation <= -2 * M_PI)
 					{
 						SKSpriteKit.AnyObject[i].zRotation = 0;
 						act.zRotation = 0;
