@@ -216,6 +216,7 @@ public partial class God_Room : GameMain
 			}
 		}
 		else if ( tab == 3 ) {				// GODキャラ
+			MassageStr [10] = string.Empty;
 		}
 		else if ( tab == 4 ) {				// 素材交換
 			MassageStr [0] = "【報酬】";

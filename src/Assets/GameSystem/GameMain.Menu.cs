@@ -133,7 +133,7 @@ public partial class GameMain : SKSpriteKit
                 }
 
             }else if(tab == 3){
-
+                MenuText_tex[10] = string.Empty;
             }else if(tab == 4){    // 帰還
                 MenuText_tex[0] = "帰還確認：";
                 MenuText_tex[10] = "帰還すると、手に入れた宝石を女神様に換金してもらえますが、LVは１に戻ります。OKなら帰還ボタンを押してください。";
