@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's renderer side (UnityEngine): renderers, text meshes, materials, textures,
+// Stand-in for the Unity engine's renderer side (UnityEngine): renderers, meshes, text meshes, materials, textures,
 // sprites, fonts and cameras. Nothing is drawn; values are only kept. Written for this project; not Unity's code.
 namespace UnityEngine.Rendering
 {
@@ -55,6 +55,18 @@ namespace UnityEngine
     }
 
     public class MeshRenderer : Renderer { }
+
+    public sealed class MeshFilter : Component
+    {
+        public Mesh mesh { get; set; }
+    }
+
+    public sealed class Mesh : Object
+    {
+        public Vector3[] vertices { get; set; }
+        public Vector2[] uv { get; set; }
+        public int[] triangles { get; set; }
+    }
 
     public class LineRenderer : Renderer
     {

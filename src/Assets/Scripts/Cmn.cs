@@ -70,10 +70,16 @@ public static class Cmn
 		}
 		renderTexture_camera_reset(camera4);
 
+		// 画面全体(640x1136 = 6.4x11.36)の四角、中心が原点
+		Mesh quad = new Mesh();
+		quad.vertices = new Vector3[] { new Vector3(-3.2f, -5.68f, 0), new Vector3(3.2f, -5.68f, 0), new Vector3(-3.2f, 5.68f, 0), new Vector3(3.2f, 5.68f, 0) };
+		quad.uv = new Vector2[] { new Vector2(0, 0), new Vector2(1, 0), new Vector2(0, 1), new Vector2(1, 1) };
+		quad.triangles = new int[] { 0, 2, 1, 2, 3, 1 };
 		for (i = 0; i < mesh_obj.Length; i++)
 		{
 			mesh_obj[i] = new GameObject(i < 6 ? "mesh_" + i : "mesh_effect_01").AddComponent<MeshRenderer>();
-			mesh_obj[i].material = new Material(Shader.Find("Unlit/Texture"));
+			mesh_obj[i].gameObject.AddComponent<MeshFilter>().mesh = quad;
+			mesh_obj[i].material = new Material(Shader.Find("Sprites/Default"));		// 色(_Color)とアルファが効く
 			mesh_obj[i].enabled = false;
 		}
 		mesh_obj[6].material.mainTexture = renderTextureTBL[2].texture;
