@@ -309,7 +309,7 @@ public partial class GameMain : SKSpriteKit {
 			tMapLevel = MAP_MAX_NUM - 1;
 		}
 		long tGold = GachaMasterData.GachaGold[tMapLevel][2];
-		tGold = 0; // <=デバッグ用
+		//tGold = 0; // <=デバッグ用
 		string msg = string.Format("{0:#,0}", tGold) + "G";
 		float fontSize = 30;
 		float addx = 536;
@@ -384,7 +384,7 @@ public partial class GameMain : SKSpriteKit {
 			tMapLevel = MAP_MAX_NUM - 1;
 		}
 		long tGold = GachaMasterData.GachaGold[tMapLevel][2];
-		tGold = 0; // <=デバッグ用
+		//tGold = 0; // <=デバッグ用
 		string msg = string.Format("{0:#,0}", tGold) + "G";
 		GachaText[0].text = msg;
 		GachaText[0].hidden = false;

@@ -65,7 +65,7 @@ public partial class GameMain : SKSpriteKit
     public void Scene_Change(string scene, int se_no)//transitionの追加=フェードアウト
     {
         SKTransition action = SKTransition.fadeWithDuration(0.05f);
-        presentScene(scene);
+        presentScene(scene, action);
     }
 
     //メニュー----------------------------------------

@@ -361,7 +361,7 @@ public partial class GameMain : SKSpriteKit
 			float w = Char[num].size.width;
 
 			font = 65-40;
-			ptext = string.Format("{0}",PlayerGameData.AutoAttackInfo[1]);
+			ptext = string.Format("{0}",(int)(PlayerGameData.AutoAttackInfo[1]/60));
 			x = 335;
 			y = MapGaugeY + 35;
 

@@ -575,7 +575,7 @@ public partial class Tap_Game : GameMain
         var ac1 = SKAction.moveToBJ2(new CGPoint(x1, y1), new CGPoint(x2, y2), 0.4f);
 
         x = x1 + (x1 - mx) / 20;
-        y = y1 + (y1 - mx) / 20;
+        y = y1 + (y1 - my) / 20;
 
         x2 = x1 + (x - x1) / 2;
         y2 = y1 - 20;
