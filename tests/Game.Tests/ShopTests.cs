@@ -55,10 +55,10 @@ public class ShopTests
 		Assert.Contains("PlayerDataAutoAttackInfo\t1", File.ReadAllText(run.Prefs));
 
 		output = new StringWriter();
-		foreach (string line in new[] { "wait 60", "show", "wait 120", "show" }) Program.Command(line, output);
+		foreach (string line in new[] { "wait 60", "show", "wait 120", "show", "wait 60", "show" }) Program.Command(line, output);
 		Assert.Contains("label 9 (335,209)", Run.Shown(output.ToString(), 0));
 		Assert.Contains("label 7 (335,209)", Run.Shown(output.ToString(), 1));
-		Assert.DoesNotContain("label 0 (148,119)", Run.Shown(output.ToString(), 1));	// 倒した敵の宝石
+		Assert.DoesNotContain("label 0 (148,119)", Run.Shown(output.ToString(), 2));	// 倒した敵の宝石(飛ぶ時間に揺れがあるので1秒後に)
 		SKSpriteKit.SceneObjectClear();
 	}
 }
