@@ -348,7 +348,7 @@ public partial class GameMain : SKSpriteKit
 		
 		public void Monster_Damage(int CharNum){
 			int i;
-			int Reverse_BunAn_Pand = 0;
+			int Critical_Flg = 0;
 			int fsize = 20;
 			SKAction act1;
 			SKAction act2;
@@ -390,7 +390,7 @@ public partial class GameMain : SKSpriteKit
 							SKAction.hiddenOffForDuration(0f)
 						}));
 						RectEffect[0].hidden = false;
-						Reverse_BunAn_Pand = 1;
+						Critical_Flg = 1;
 					}
 					
 					Damage_add = (long)(skillonD.SkillAddData[0][3] * 10);
@@ -413,7 +413,7 @@ public partial class GameMain : SKSpriteKit
 							SKAction.hiddenOffForDuration(0f)
 						}));
 						RectEffect[0].hidden = false;
-						Reverse_BunAn_Pand = 1;
+						Critical_Flg = 1;
 					}
 				}
 				
@@ -449,7 +449,7 @@ public partial class GameMain : SKSpriteKit
 				battleD.DamageCnt[1]++;
 				
 				//アニメーション //XとYが反比例
-				if((Reverse_BunAn_Pand == 1)||(skillonD.SkillAddData[CharNum][0] > 1)||(skillonD.SkillAddData[CharNum][3] > 1)){
+				if((Critical_Flg == 1)||(skillonD.SkillAddData[CharNum][0] > 1)||(skillonD.SkillAddData[CharNum][3] > 1)){
 					act1 = SKAction.group(new SKAction[]{
 						SKAction.scaleXTo	(0.5f, 0.2f),
 						SKAction.scaleYTo	(3	, 0.2f)
@@ -489,7 +489,7 @@ public partial class GameMain : SKSpriteKit
 				y = MonsterPos[0][1];
 				
 				float xr = 30;
-				if((Reverse_BunAn_Pand == 1)||(skillonD.SkillAddData[CharNum][0] > 1)||(skillonD.SkillAddData[CharNum][3] > 1)){
+				if((Critical_Flg == 1)||(skillonD.SkillAddData[CharNum][0] > 1)||(skillonD.SkillAddData[CharNum][3] > 1)){
 					xr = 100;
 				}
 				
@@ -519,7 +519,7 @@ public partial class GameMain : SKSpriteKit
 					});
 					
 					//F attack
-					if((Reverse_BunAn_Pand == 1)||(skillonD.SkillAddData[CharNum][0] > 1)||(skillonD.SkillAddData[CharNum][3] > 1)){
+					if((Critical_Flg == 1)||(skillonD.SkillAddData[CharNum][0] > 1)||(skillonD.SkillAddData[CharNum][3] > 1)){
 					}
 					else if((((x + xadd - 15) <= Monster[0].position.x)&&(COMMON_FLM_CNT % 4 == 0))){
 						Monster[0].position.x = x;

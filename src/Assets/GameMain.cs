@@ -639,12 +639,12 @@ public partial class GameMain : SKSpriteKit {
 		});
 
 		float Xscale = 1.25f + random (0.25f);
-		float height = 50 + random(540);
+		float endX = 50 + random(540);
 		float y = 760f;
-		float x = height;
+		float x = endX;
 
 		// 移動量を決めておく
-		float xspeed = Mathf.Abs(height - cx) * 0.000f;
+		float xspeed = Mathf.Abs(endX - cx) * 0.000f;
 		float yspeed = ay + xspeed;
 
 		float Bmtm = 0.25f + random(0.5f);
@@ -654,7 +654,7 @@ public partial class GameMain : SKSpriteKit {
 		SKAction action2 = SKAction.group(new SKAction[]{
 			SKAction.repeatAction(SKAction.animateWithTextures(GachaCoin_tex, Bmtm / tOnePly), 2),
 			SKAction.scaleTo(Xscale, Bmtm),
-			SKAction.moveToBJ2(new CGPoint(height, y), new CGPoint(x, yspeed), Bmtm)
+			SKAction.moveToBJ2(new CGPoint(endX, y), new CGPoint(x, yspeed), Bmtm)
 		});
 
 		SKAction action3 = SKAction.sequence(new SKAction[]{

@@ -10,7 +10,7 @@ public partial class God_Room : GameMain
 	public void MenuMini_Init ()
 	{
 		int i;
-		float ifptShelfSize_y = 17;
+		float fsize = 17;
 		string str;
 		UIColor FntColor0 = new UIColor ( 1, 1, 1, 1 );
 		///--------------------------------------------------------------------
@@ -61,7 +61,7 @@ public partial class God_Room : GameMain
 		///--------------------------------------------------------------------
 		for ( i=0; i<MenuMiniTextNum; i++ ) {
 			str = string.Empty;
-			MenuMiniText.Add ( Message_Set ( str, 82, 690+i*MenuMiniTextH,  FntColor0, ifptShelfSize_y, "Verdana", "Left" ) );
+			MenuMiniText.Add ( Message_Set ( str, 82, 690+i*MenuMiniTextH,  FntColor0, fsize, "Verdana", "Left" ) );
 			MenuMiniText[i].hidden = true;
 			MenuMiniText[i].textWidth = 258;
 			addChild(MenuMiniText[i] );

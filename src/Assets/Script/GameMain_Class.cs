@@ -309,14 +309,14 @@ public partial class GameMain : SKSpriteKit
             Item_Set_1();
 
             //長方形（マスク用）０
-            float width = 470.0f;
-            float height = 150.0f;
-            RectEffect[0] = Rect_Set(0.0f, height, COMMON_WIDTH, width, 1.0f, 1.0f, new UIColor.whiteColor(), 0.0f);
+            float height = 470.0f;
+            float y = 150.0f;
+            RectEffect[0] = Rect_Set(0.0f, y, COMMON_WIDTH, height, 1.0f, 1.0f, new UIColor.whiteColor(), 0.0f);
             this.addChild(RectEffect[0]);
             RectEffect[0].hidden = true;//かならず表示を消す
 
             //長方形（マスク用）１
-            RectEffect[1] = Rect_Set(0.0f, height, COMMON_WIDTH, width, 1.0f, 1.0f, new UIColor.whiteColor(), 0.0f);
+            RectEffect[1] = Rect_Set(0.0f, y, COMMON_WIDTH, height, 1.0f, 1.0f, new UIColor.whiteColor(), 0.0f);
             RectEffect[1].globalCompositeOperation = "light";
             this.addChild(RectEffect[1]);
             RectEffect[1].hidden = true;//かならず表示を消す 

@@ -2423,7 +2423,7 @@ public class SKSpriteKit : MonoBehaviour
 			loc.y = Cmn.mouse_y;
 			return loc;
 		}
-		public CGPoint preciseLocationInView()
+		public CGPoint previousLocationInNode()
 		{
 			CGPoint loc = new CGPoint();
 			loc.x = Cmn.mouse_x2;
@@ -3188,9 +3188,9 @@ public static void SceneObjectClear()
 					{
 						lineRenderer.enabled = true;
 						lineRenderer.material.mainTexture = SKobj[ i ].texture.image.texture2D;
-						Color redColor = new Color( SKobj[ i ].color.red, SKobj[ i ].color.green, SKobj[ i ].color.blue, SKobj[ i ].alpha );
-						Color blueColor = new Color( SKobj[ i ].color.red, SKobj[ i ].color.green, SKobj[ i ].color.blue, SKobj[ i ].alpha );
-						lineRenderer.SetColors( redColor, blueColor );
+						Color startColor = new Color( SKobj[ i ].color.red, SKobj[ i ].color.green, SKobj[ i ].color.blue, SKobj[ i ].alpha );
+						Color endColor = new Color( SKobj[ i ].color.red, SKobj[ i ].color.green, SKobj[ i ].color.blue, SKobj[ i ].alpha );
+						lineRenderer.SetColors( startColor, endColor );
 						lineRenderer.SetWidth( skNode.lineWidth / 100, skNode.lineWidth / 100 );
 						lineRenderer.SetVertexCount( skNode.begin_cnt );
 						float x,y,z;

@@ -11,17 +11,17 @@ public partial class GameMain : SKSpriteKit
 		{
 			float dx;
 			float dy;
-			float sp2;
-			float dsx1;
-			float dsx2;
-			float dsy1;
-			int dsx;
+			float ox;
+			float w;
+			float h;
+			float oy;
+			int monsterID;
 			int dsy;
 			int sx;
 			int sy;
-			int ssxx;
-			int ahh;
-			float sp8;
+			int n;
+			int tblNum;
+			float t8;
 			float t2;
 			float t3;
 			float t4;
@@ -31,24 +31,24 @@ public partial class GameMain : SKSpriteKit
 			int i;
 			dx = MonsterPos[0][0];
 			dy = MonsterPos[0][1];
-			ssxx = 0;
-			dsx = battleD.MonsterID[battleD.MonsterCnt[0]];
+			n = 0;
+			monsterID = battleD.MonsterID[battleD.MonsterCnt[0]];
 			for (sy = 0;sy < 8;sy++){
 				for (sx = 0;sx < 8;sx++){
-					dsx1 = battleD.MonsterSize[0] / 8;
-					dsx2 = battleD.MonsterSize[1] / 8;
-					bom_tex[ssxx] = Texture_Make(sy, sx, "mns_" + ToString(string.Format("{0:D4}", dsx)), dsx1, dsx2);
-					MonsterBom[ssxx] = SKSpriteNode.init(bom_tex[ssxx]);
-					sp2 = sy * dsx1 - battleD.MonsterSize[0] / 2;
-					dsy1 = sx * dsx2 - battleD.MonsterSize[1] / 2;
-					MonsterBom[ssxx].position = new CGPoint(dx + sp2, dy + dsy1);
-					MonsterBom[ssxx].xScale = 1f;
-					MonsterBom[ssxx].yScale = 1f;
-					MonsterBom[ssxx].alpha = 1f;
-					MonsterBom[ssxx].zPosition = 3000;
-					MonsterBom[ssxx].hidden = false;
+					w = battleD.MonsterSize[0] / 8;
+					h = battleD.MonsterSize[1] / 8;
+					bom_tex[n] = Texture_Make(sy, sx, "mns_" + ToString(string.Format("{0:D4}", monsterID)), w, h);
+					MonsterBom[n] = SKSpriteNode.init(bom_tex[n]);
+					ox = sy * w - battleD.MonsterSize[0] / 2;
+					oy = sx * h - battleD.MonsterSize[1] / 2;
+					MonsterBom[n].position = new CGPoint(dx + ox, dy + oy);
+					MonsterBom[n].xScale = 1f;
+					MonsterBom[n].yScale = 1f;
+					MonsterBom[n].alpha = 1f;
+					MonsterBom[n].zPosition = 3000;
+					MonsterBom[n].hidden = false;
 
-					sp8 = random(0.5f);
+					t8 = random(0.5f);
 					t2 = random(15f) - 7.5f;
 					t3 = random(15f) - 7.5f;
 					t4 = random(5f) - 2;
@@ -56,29 +56,29 @@ public partial class GameMain : SKSpriteKit
 					t6 = random(5f) - 2;
 					t7 = 0.8f;
 
-					if (dsx == StageMasterData[gameD.StageNum].MonsterBoss){
+					if (monsterID == StageMasterData[gameD.StageNum].MonsterBoss){
 						t7 = 2f;
 					}
 
-					SKAction act1 = SKAction.moveTo(new CGPoint(dx + (sp2 * (15 + t2)), dy + (dsy1 * (15 + t3))), t7 + sp8);
-					SKAction act2 = SKAction.scaleTo(5f, t7 + sp8);
-					SKAction act3 = SKAction.rotateToXYZ((5f + t4) / 180f * M_PI, (5 + t5) / 180f * M_PI, (5f + t6) / 180f * M_PI, t7 + sp8);
-					SKAction act4 = SKAction.sequence(new SKAction[] { SKAction.waitForDuration(t7 + sp8 - 0.15f), SKAction.fadeAlphaTo(0f, 0.1f), SKAction.moveTo(new CGPoint(-320, -320), 0.1f), SKAction.hiddenOffForDuration(0f) });
+					SKAction act1 = SKAction.moveTo(new CGPoint(dx + (ox * (15 + t2)), dy + (oy * (15 + t3))), t7 + t8);
+					SKAction act2 = SKAction.scaleTo(5f, t7 + t8);
+					SKAction act3 = SKAction.rotateToXYZ((5f + t4) / 180f * M_PI, (5 + t5) / 180f * M_PI, (5f + t6) / 180f * M_PI, t7 + t8);
+					SKAction act4 = SKAction.sequence(new SKAction[] { SKAction.waitForDuration(t7 + t8 - 0.15f), SKAction.fadeAlphaTo(0f, 0.1f), SKAction.moveTo(new CGPoint(-320, -320), 0.1f), SKAction.hiddenOffForDuration(0f) });
 					SKAction act9 = SKAction.group(new SKAction[] { act1, act2, act3, act4 });
 
-					MonsterBom[ssxx].runAction(act9);
+					MonsterBom[n].runAction(act9);
 					if (battleD.MonsterCnt[0] == 0){
-						objadd.MonsterBom[ssxx] = addChild(MonsterBom[ssxx]);
+						objadd.MonsterBom[n] = addChild(MonsterBom[n]);
 					}else{
-						chgChild(MonsterBom[ssxx], objadd.MonsterBom[ssxx]);
+						chgChild(MonsterBom[n], objadd.MonsterBom[n]);
 					}
 
-					ssxx++;
+					n++;
 				}
 			}
 
 			dsy = battleD.MonsterCnt[0];
-			ahh = battleD.MonsterTblNum[dsy];
+			tblNum = battleD.MonsterTblNum[dsy];
 
 			int item_judge;
 			int[] dropc = new int[4];
@@ -86,40 +86,40 @@ public partial class GameMain : SKSpriteKit
 			int dropsum;
 			int dropplus;
 			int dropdeco;
-			float sp12;
+			float rnd;
 
 			item_judge = 0;
-			sp12 = random(100);
-			if (sp12 <= gameD.LUK * skillonD.SkillAddData[0][2]){
+			rnd = random(100);
+			if (rnd <= gameD.LUK * skillonD.SkillAddData[0][2]){
 				item_judge = 1;
 			}
 
-			dropsum = MonsterMasterData[ahh].Drop[0] + MonsterMasterData[ahh].Drop[1] + MonsterMasterData[ahh].Drop[2] + MonsterMasterData[ahh].Drop[3];
+			dropsum = MonsterMasterData[tblNum].Drop[0] + MonsterMasterData[tblNum].Drop[1] + MonsterMasterData[tblNum].Drop[2] + MonsterMasterData[tblNum].Drop[3];
 			if ((ITEM_OBJ_NUM_MASTER) < dropsum){
 				dropn[0] = ITEM_OBJ_NUM_MASTER;
 				dropn[1] = dropsum;
 				for (i = 0;i < 4;i++){
-					dropn[2] = MonsterMasterData[ahh].Drop[i];
+					dropn[2] = MonsterMasterData[tblNum].Drop[i];
 					dropc[i] = (int)(dropn[2] * (dropn[0] / dropn[1]));
 				}
 			}else{
 				for (i = 0;i < 4;i++){
-					dropc[i] = MonsterMasterData[ahh].Drop[i];
+					dropc[i] = MonsterMasterData[tblNum].Drop[i];
 				}
 			}
 
 			for (i = 0;i < 4;i++){
 				dropplus = dropc[i];
-				sp12 = dropplus;
-				dropdeco = (int)(sp12 * (gameD.LUK * skillonD.SkillAddData[0][2]) / 100);
+				rnd = dropplus;
+				dropdeco = (int)(rnd * (gameD.LUK * skillonD.SkillAddData[0][2]) / 100);
 				dropplus += dropdeco;
 
-				for (ssxx = 0;ssxx < dropplus;ssxx++){
+				for (n = 0;n < dropplus;n++){
 					Item_Set_2(i + 1);
 				}
 			}
 
-			if (dsx == StageMasterData[gameD.StageNum].MonsterBoss){
+			if (monsterID == StageMasterData[gameD.StageNum].MonsterBoss){
 				BattleEffect[0].hidden = false;
 				BattleEffect[0].zPosition = 2000;
 				BattleEffect[0].runAction(SKAction.group(new SKAction[] { SKAction.fadeAlphaTo(0f, 2f), SKAction.scaleTo(5f, 2f), SKAction.animateWithColors(Colors4, 0.8f), SKAction.moveToRND(new CGPoint(MonsterPos[0][0], MonsterPos[0][1]), 0f, 2f), SKAction.rotateToXYZ(1f * M_PI, 1f * M_PI, 0f * M_PI, 2f) }));

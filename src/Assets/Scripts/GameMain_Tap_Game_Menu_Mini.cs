@@ -97,8 +97,8 @@ public void Menu_Init()
 	int a=0, b=0, c=0, ua=0;
 	int itemNum = 20;
 	float MenuY;
-	float textOffX = 17;
-	float textOffY = 25;
+	float fs1 = 17;
+	float fs2 = 25;
 	string r_str;
 	UIColor c1 = new UIColor( 0.2f , 0 , 0 , 0 );
 	// frotの色
@@ -122,12 +122,12 @@ public void Menu_Init()
 			if (GameMain.WeaponMasterData[c + 1] != null) {
 				MenuIcn.Add(Sprite_Data_Make("wpn_icn_" + ToString(string.Format("{0:D4}", c + 1)), MenuXtbl[b] , MenuY , 1 , 1 , 1));
 				r_str = GameMain.WeaponMasterData[c + 1].Name;
-				MenuText.Add(Message_Set(r_str , MenuXtbl[b] , MenuY + MenuTextY, c1, textOffX, "Verdana", "Center"));
+				MenuText.Add(Message_Set(r_str , MenuXtbl[b] , MenuY + MenuTextY, c1, fs1, "Verdana", "Center"));
 			} else {
 				MenuIcn.Add(Sprite_Data_Make_Copy(MenuIcn[0] , MenuXtbl[b] , MenuY , 1 , 1 , 0));
 				MenuIcn[c].hidden = true;
 				r_str = string.Empty;
-				MenuText.Add(Message_Set(r_str , MenuXtbl[b] , MenuY + MenuTextY, c1, textOffX, "Verdana", "Center"));
+				MenuText.Add(Message_Set(r_str , MenuXtbl[b] , MenuY + MenuTextY, c1, fs1, "Verdana", "Center"));
 				MenuText[c].hidden = true;
 			}
 			addChild(MenuText[c]);
@@ -146,8 +146,8 @@ public void Menu_Init()
 			addChild(MenuSelect[c]);
 	
 			//スキル状態
-			if (c == 0) MenuSkillText.Add(Message_Set(string.Empty , MenuXtbl[b] , MenuY , c1, textOffY, "nicomoji", "Center"));
-			else MenuSkillText.Add(Message_Set(string.Empty , MenuXtbl[b] , MenuY , c1, textOffY, "nicomoji", "Center"));
+			if (c == 0) MenuSkillText.Add(Message_Set(string.Empty , MenuXtbl[b] , MenuY , c1, fs2, "nicomoji", "Center"));
+			else MenuSkillText.Add(Message_Set(string.Empty , MenuXtbl[b] , MenuY , c1, fs2, "nicomoji", "Center"));
 			addChild(MenuSkillText[c]);
 			MenuSkillText[c].zPosition = 20;
 			MenuSkillText[c].hidden = true;
@@ -754,7 +754,7 @@ public void Skill_EffectON(int flg)
 public void MenuMini_Init()
 {
 	int a;
-	float textY = 17;
+	float fsize = 17;
 	string s_txt;
 	UIColor c1 = new UIColor( 1 , 1 , 1 , 1 );
 
@@ -834,7 +834,7 @@ public void MenuMini_Init()
 	//テキスト系
 	for (a=0;a<MenuMiniTextNum;a++) {
 		s_txt = string.Empty;
-		MenuMiniText.Add(Message_Set(s_txt , 82 , 690 + a*MenuMiniTextH , c1, textY, "Verdana", "Left"));
+		MenuMiniText.Add(Message_Set(s_txt , 82 , 690 + a*MenuMiniTextH , c1, fsize, "Verdana", "Left"));
 		MenuMiniText[a].hidden = true;
 		MenuMiniText[a].textWidth = 258;		// テキスト出力 文字サイズ
 		addChild(MenuMiniText[a]);
@@ -873,13 +873,13 @@ public int MenuMiniONset( int tab , int icn )
 	MenuMini[16].xScale = 0;
 	MenuMini[16].yScale = 0;
 
-	float aningF = 0.05f;
+	float fBigAnime_sec = 0.05f;
 
 	//位置
-	SKAction move1 = SKAction.moveTo(new CGPoint( ObjPos[2][0] , ObjPos[2][1] )  ,aningF);
-	SKAction rot1 = SKAction.rotateToXYZ(0*M_PI, 0*M_PI, 0*M_PI, aningF);
+	SKAction move1 = SKAction.moveTo(new CGPoint( ObjPos[2][0] , ObjPos[2][1] )  ,fBigAnime_sec);
+	SKAction rot1 = SKAction.rotateToXYZ(0*M_PI, 0*M_PI, 0*M_PI, fBigAnime_sec);
 	SKAction meniuIcnFront = SKAction.group( new SKAction[]{
-			 SKAction.scaleTo( 1 , aningF ),
+			 SKAction.scaleTo( 1 , fBigAnime_sec ),
 			 move1,
 			 rot1
 	})	;

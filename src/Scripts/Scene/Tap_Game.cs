@@ -209,16 +209,16 @@ public partial class GameMain : SKSpriteKit
             SKAction action1, action2;
             SKAction action3, action4;
 
-            float ax = 35;
+            float fsize = 35;
             int i = battleD.DamageCnt[0];
 
             float x = MonsterPos[0][0];
             float y = MonsterPos[0][1];
             if (battleD.MonsterFlg[0] == 2)
             {
-                UIColor Colors1 = ColorsDamage[1];
-                UIColor ColorsText = ColorsWeapon[0];
-                float x0;
+                UIColor Color = ColorsDamage[1];
+                UIColor TextColor = ColorsWeapon[0];
+                float yh;
                 long v = 0;
                 string text1;
                 int flg = 0;
@@ -228,8 +228,8 @@ public partial class GameMain : SKSpriteKit
 
                 x = battleD.MonsterDP[0] - 150;
                 y = battleD.MonsterDP[1] - 20;
-                x0 = y - 387;
-                TextDamage[i] = Message_Set(text1, x, y, ColorsText, ax, "nicomoji", "Center");
+                yh = y - 387;
+                TextDamage[i] = Message_Set(text1, x, y, TextColor, fsize, "nicomoji", "Center");
                 if (battleD.DamageCnt[1] < GameMain.TEXT_DAMAGE_NUM)
                 {
                     objadd.MonsterDamage[i] = addChild(TextDamage[i]);
@@ -256,24 +256,24 @@ public partial class GameMain : SKSpriteKit
                     action2 = SKAction.group(new SKAction[] { SKAction.scaleXTo((float)1, (float)0.1), SKAction.scaleYTo((float)1, (float)0.1) });
                 }
                 SKAction action6 = SKAction.sequence(new SKAction[] { action1, action2, SKAction.waitForDuration((float)1.2), SKAction.hiddenOffForDuration(0) });
-                SKAction action7 = SKAction.group(new SKAction[] { SKAction.fadeAlphaTo(1, 0), action6, SKAction.moveTo(new CGPoint(x, x0), 2) });
+                SKAction action7 = SKAction.group(new SKAction[] { SKAction.fadeAlphaTo(1, 0), action6, SKAction.moveTo(new CGPoint(x, yh), 2) });
                 TextDamage[i].runAction(action7);
 
                 x = MonsterPos[0][0];
                 y = MonsterPos[0][1];
-                float ax2 = 30;
+                float xr = 30;
                 if (flg == 1)
                 {
-                    ax2 = 100;//召喚で暴れるところ
+                    xr = 100;//召喚で暴れるところ
                 }
                 if (battleD.DamageFlg[0] == 0)
                 {
-                    action3 = SKAction.group(new SKAction[] { SKAction.moveToRND(new CGPoint(x + ax2, y), 15, (float)0.05), SKAction.animateWithColors(Colors1, (float)0.05) });
+                    action3 = SKAction.group(new SKAction[] { SKAction.moveToRND(new CGPoint(x + xr, y), 15, (float)0.05), SKAction.animateWithColors(Color, (float)0.05) });
                     action4 = SKAction.sequence(new SKAction[] { SKAction.waitForDuration((float)0.1), action3, SKAction.moveTo(new CGPoint(x, y), (float)0.05), SKAction.animateWithColors(Colors2, (float)0.1) });
                 }
                 else
                 {
-                    action3 = SKAction.group(new SKAction[] { SKAction.moveToRND(new CGPoint(x + ax2, y), 15, (float)0), SKAction.animateWithColors(Colors1, (float)0) });
+                    action3 = SKAction.group(new SKAction[] { SKAction.moveToRND(new CGPoint(x + xr, y), 15, (float)0), SKAction.animateWithColors(Color, (float)0) });
                     action4 = SKAction.sequence(new SKAction[] { action3, SKAction.moveTo(new CGPoint(x, y), (float)0), SKAction.animateWithColors(Colors2, (float)0) });
                     if (flg != 1)
                     {

@@ -220,12 +220,12 @@ public partial class GameMain : SKSpriteKit
 				float x, y;
 				int flg;
 
-				float cox = 20;
+				float fsize = 20;
 				ptext = gameD.MapName + " ";
 				ptext = ptext + "D" + (gameD.StageCnt[0]+1).ToString() + "F";
 				x = 14;
 				y = 28;
-				Text.Add(Message_Set(ptext, x, y,new UIColor.whiteColor(),cox,"Verdana","Left"));
+				Text.Add(Message_Set(ptext, x, y,new UIColor.whiteColor(),fsize,"Verdana","Left"));
 				flg=addChild(Text[0]);
 				Text[0].textWidth = 214;
 				Text[0].hidden=true;
@@ -234,7 +234,7 @@ public partial class GameMain : SKSpriteKit
 				ptext = string.Format("{0:#,0}",gameD.GOLD) + "G";
 				x = 550;
 				y = 28;
-				Text.Add(Message_Set(ptext, x, y,new UIColor.whiteColor(),cox,"Verdana","Right"));
+				Text.Add(Message_Set(ptext, x, y,new UIColor.whiteColor(),fsize,"Verdana","Right"));
 				Text[1].horizontalAlignmentMode = "SKLabelHorizontalAlignmentRight";
 				Text[1].textWidth = 272;
 				addChild(Text[1]);
@@ -243,7 +243,7 @@ public partial class GameMain : SKSpriteKit
 				ptext = gameD.LV.ToString();
 				x = 148;
 				y = 79;
-				Text.Add(Message_Set(ptext, x, y,new UIColor.whiteColor(),cox,"Verdana","Right"));
+				Text.Add(Message_Set(ptext, x, y,new UIColor.whiteColor(),fsize,"Verdana","Right"));
 				Text[2].horizontalAlignmentMode = "SKLabelHorizontalAlignmentRight";
 				addChild(Text[2]);
 
@@ -252,7 +252,7 @@ public partial class GameMain : SKSpriteKit
 				ptext = gameD.STR.ToString();
 				x = 310;
 				y = 79;
-				Text.Add(Message_Set(ptext, x, y,new UIColor.whiteColor(),cox,"Verdana","Right"));
+				Text.Add(Message_Set(ptext, x, y,new UIColor.whiteColor(),fsize,"Verdana","Right"));
 				Text[3].horizontalAlignmentMode = "SKLabelHorizontalAlignmentRight";
 				addChild(Text[3]);
 
@@ -262,7 +262,7 @@ public partial class GameMain : SKSpriteKit
 				ptext = ptext + "%";
 				x = 467;
 				y = 79;
-				Text.Add(Message_Set(ptext, x, y,new UIColor.whiteColor(),cox,"Verdana","Right"));
+				Text.Add(Message_Set(ptext, x, y,new UIColor.whiteColor(),fsize,"Verdana","Right"));
 				Text[4].horizontalAlignmentMode = "SKLabelHorizontalAlignmentRight";
 				addChild(Text[4]);
 
@@ -272,7 +272,7 @@ public partial class GameMain : SKSpriteKit
 				ptext = ptext + "%";
 				x = 620;
 				y = 79;
-				Text.Add(Message_Set(ptext, x, y,new UIColor.whiteColor(),cox,"Verdana","Right"));
+				Text.Add(Message_Set(ptext, x, y,new UIColor.whiteColor(),fsize,"Verdana","Right"));
 				Text[5].horizontalAlignmentMode = "SKLabelHorizontalAlignmentRight";
 				addChild(Text[5]);
 
@@ -287,7 +287,7 @@ public partial class GameMain : SKSpriteKit
 					ptext = gameD.GameItemCnt[i].ToString();
 					x = itemx[i];
 					y = 119;
-					Text.Add(Message_Set(ptext, x, y,new UIColor.whiteColor(),cox,"Verdana","Right"));
+					Text.Add(Message_Set(ptext, x, y,new UIColor.whiteColor(),fsize,"Verdana","Right"));
 					Text[6+i].horizontalAlignmentMode = "SKLabelHorizontalAlignmentRight";
 					addChild(Text[6+i]);
 				}
@@ -325,12 +325,12 @@ public partial class GameMain : SKSpriteKit
 			int		font;
 			string		ptext;
 			float x, y;
-			float w = Char[num].size.height;
+			float h = Char[num].size.height;
 
 			font = 20;
 			ptext = string.Format("{0}",gameD.CharAttackCnt[num]);
 			x = CharPos[num][0];
-			y = CharPos[num][1] - w/2-15;
+			y = CharPos[num][1] - h/2-15;
 
 			if(cnt==0)
 			{
