@@ -6,8 +6,8 @@ using UnityEngine.Purchasing;
 using UnityEngine.Advertisements;
 
 public partial class GameMain : SKSpriteKit {
-	public static float COMMON_WIDTH = (float)640;
-	public static float COMMON_HEIGHT = (float)1136;
+	public static float COMMON_WIDTH = 640f;
+	public static float COMMON_HEIGHT = 1136f;
 	public static float COMMON_SCENE_SPEED = 0.2f;
 	public static int COMMON_FLM_CNT = 0;
 
@@ -38,7 +38,7 @@ public partial class GameMain : SKSpriteKit {
 
 	SKSpriteNode[] FadeEffect = new SKSpriteNode[4];
 
-	private const int GACHA_ICN_MAX = (int)6;
+	private const int GACHA_ICN_MAX = 6;
 
 	UIColor[] ColorsLight = new UIColor[]{
 		new UIColor(1f, 1f, 1f, 0f),
@@ -79,11 +79,11 @@ public partial class GameMain : SKSpriteKit {
 
 	long[] GameMain_Gacha_flg = new long[8];
 
-	private const int MAIN_MENU_ICN_MAX = (int)5;
+	private const int MAIN_MENU_ICN_MAX = 5;
 
-	private const float cx = (float)320;
+	private const float cx = 320f;
 
-	private const float cy = (float)616;
+	private const float cy = 616f;
 
 	SKSpriteNode[] MainMenuP = new SKSpriteNode[MAIN_MENU_ICN_MAX + 1];
 

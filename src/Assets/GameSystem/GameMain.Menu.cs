@@ -776,7 +776,7 @@ public partial class GameMain : SKSpriteKit
 
             // スクロール値がプラスになる場合は
             // Ｙ座標に加算しない
-            if(menuD.MenuScrollY + ScrollMove > (float)0){
+            if(menuD.MenuScrollY + ScrollMove > 0f){
              
                 menuD.MenuScrollY = 0;
                 menuD.MenuSh[0] = 0;

@@ -1199,8 +1199,8 @@ public class SKSpriteKit : MonoBehaviour
 					act.position1.y = SKSpriteKit.AnyObject[i].position.y;
 					act.Mflg[1] = 1;
 				}
-				r = (((float)act.Mcnt[1] - d_wa) * (1 / (float)act.Mcnt[0]));
-				float[] p = get_bj_point2((float)r, act.position1.x, act.position1.y, act.position2.x, act.position2.y, act.position.x, act.position.y);
+				r = ((act.Mcnt[1] - d_wa) * (1 / act.Mcnt[0]));
+				float[] p = get_bj_point2(r, act.position1.x, act.position1.y, act.position2.x, act.position2.y, act.position.x, act.position.y);
 
 				SKSpriteKit.AnyObject[i].position.x = p[0];
 				SKSpriteKit.AnyObject[i].position.y = p[1];
@@ -1228,8 +1228,8 @@ public class SKSpriteKit : MonoBehaviour
 					act.position1.y = SKSpriteKit.AnyObject[i].position.y;
 					act.Mflg[1] = 1;
 				}
-				r = (((float)act.Mcnt[1] - d_wa) * (1.0f / (float)act.Mcnt[0]));
-				float[] p = get_bj_point3((float)r, act.position1.x, act.position1.y, act.position2.x, act.position2.y, act.position3.x, act.position3.y, act.position.x, act.position.y);
+				r = ((act.Mcnt[1] - d_wa) * (1.0f / act.Mcnt[0]));
+				float[] p = get_bj_point3(r, act.position1.x, act.position1.y, act.position2.x, act.position2.y, act.position3.x, act.position3.y, act.position.x, act.position.y);
 
 				SKSpriteKit.AnyObject[i].position.x = p[0];
 				SKSpriteKit.AnyObject[i].position.y = p[1];
@@ -1291,7 +1291,7 @@ public class SKSpriteKit : MonoBehaviour
 						act.position1.x = lineNode.begin_info[0];
 						act.position1.y = lineNode.begin_info[1];
 
-						act.MYrotate = (float)(act.MXrotate / act.Mcnt[0]);
+						act.MYrotate = act.MXrotate / act.Mcnt[0];
 
 						act.Mflg[1] = 1;
 					}
@@ -1336,8 +1336,8 @@ public class SKSpriteKit : MonoBehaviour
 				}
 				act.position1.x += act.MX;
 				act.position1.y += act.MY;
-				SKSpriteKit.AnyObject[i].position.x = act.position1.x + ((float)SKSpriteKit.random(act.rnd) - (act.rnd / 2));
-				SKSpriteKit.AnyObject[i].position.y = act.position1.y + ((float)SKSpriteKit.random(act.rnd) - (act.rnd / 2));
+				SKSpriteKit.AnyObject[i].position.x = act.position1.x + (SKSpriteKit.random(act.rnd) - (act.rnd / 2));
+				SKSpriteKit.AnyObject[i].position.y = act.position1.y + (SKSpriteKit.random(act.rnd) - (act.rnd / 2));
 				act.Mcnt[1] += 1;
 				if (act.Mcnt[0] <= act.Mcnt[1])
 				{
@@ -1380,8 +1380,8 @@ public class SKSpriteKit : MonoBehaviour
 					// y倍率指定がある場合は移動させない。
 					act.position1.y = SKSpriteKit.AnyObject[i].position.y;
 				}
-				SKSpriteKit.AnyObject[i].position.x = act.position1.x + ((float)SKSpriteKit.random(act.rnd) - (act.rnd / 2)) * act.xScale;
-				SKSpriteKit.AnyObject[i].position.y = act.position1.y + ((float)SKSpriteKit.random(act.rnd) - (act.rnd / 2)) * act.yScale;
+				SKSpriteKit.AnyObject[i].position.x = act.position1.x + (SKSpriteKit.random(act.rnd) - (act.rnd / 2)) * act.xScale;
+				SKSpriteKit.AnyObject[i].position.y = act.position1.y + (SKSpriteKit.random(act.rnd) - (act.rnd / 2)) * act.yScale;
 
 				act.Mcnt[1] += 1;
 				if (act.Mcnt[0] <= act.Mcnt[1])
@@ -1417,8 +1417,8 @@ public class SKSpriteKit : MonoBehaviour
 				lineNode.beginPath();
 				lineNode.moveTo(act.position.x, act.position.y);
 				int temp = (int)act.Mcnt[1];
-				r = (((float)temp - d_wa) * (1 / (float)act.Mcnt[0]));
-				float[] p = get_bj_point1((float)r, act.position.x, act.position.y, act.position2.x, act.position2.y);
+				r = (((float)temp - d_wa) * (1 / act.Mcnt[0]));
+				float[] p = get_bj_point1(r, act.position.x, act.position.y, act.position2.x, act.position2.y);
 				lineNode.moveTo(p[0], p[1]);
 
 				act.Mcnt[1] += 1;
@@ -1446,7 +1446,7 @@ public class SKSpriteKit : MonoBehaviour
 				for (i2 = 0; i2 <= act.Mcnt[1]; i2++)
 				{
 					r = (((float)i2 - d_wa) * (1 / act.Mcnt[0]));
-					float[] p = get_bj_point2((float)r, act.position.x, act.position.y, act.position3.x, act.position3.y, act.position2.x, act.position2.y);
+					float[] p = get_bj_point2(r, act.position.x, act.position.y, act.position3.x, act.position3.y, act.position2.x, act.position2.y);
 					lineNode.moveTo(p[0], p[1]);
 				}
 
@@ -1475,8 +1475,8 @@ public class SKSpriteKit : MonoBehaviour
 				lineNode.beginPath();
 				for (i2 = 0; i2 <= act.Mcnt[1]; i2++)
 				{
-					yr = (((float)i2 - d_wa) * (1 / (float)act.Mcnt[0]));
-					float[] p = get_bj_point3((float)yr,
+					yr = (((float)i2 - d_wa) * (1 / act.Mcnt[0]));
+					float[] p = get_bj_point3(yr,
 							act.position.x, act.position.y,
 							act.position2.x, act.position2.y,
 							act.position3.x, act.position3.y,
@@ -1517,19 +1517,19 @@ public class SKSpriteKit : MonoBehaviour
 				else
 				{
 					i2 = (int)act.Mcnt[3];
-					r = (((float)i2 - d_wa) * (1 / (float)act.Mcnt[0]));
-					float[] p = get_bj_point1((float)r, act.position.x, act.position.y, act.position2.x, act.position2.y);
+					r = (((float)i2 - d_wa) * (1 / act.Mcnt[0]));
+					float[] p = get_bj_point1(r, act.position.x, act.position.y, act.position2.x, act.position2.y);
 					lineNode.moveTo(p[0], p[1]);
 					act.Mcnt[3] = act.Mcnt[3] + 1;
 				}
 				//_____________________________________________________________
 
 				i2 = (int)act.Mcnt[1];
-				r = (((float)i2 - d_wa) * (1 / (float)act.Mcnt[0]));
+				r = (((float)i2 - d_wa) * (1 / act.Mcnt[0]));
 
 				if (r <= 1.0f)
 				{
-					float[] temp = get_bj_point1((float)r, act.position.x, act.position.y, act.position2.x, act.position2.y);
+					float[] temp = get_bj_point1(r, act.position.x, act.position.y, act.position2.x, act.position2.y);
 					lineNode.moveTo(temp[0], temp[1]);
 				}
 				else
@@ -1575,11 +1575,11 @@ public class SKSpriteKit : MonoBehaviour
 
 				for (; i2 <= act.Mcnt[1]; i2++)
 				{
-					r = (((float)i2 - d_wa) * (1 / (float)act.Mcnt[0]));
+					r = (((float)i2 - d_wa) * (1 / act.Mcnt[0]));
 
 					if (r <= 1.0f)
 					{
-						float[] p = get_bj_point2((float)r, act.position.x, act.position.y, act.position3.x, act.position3.y, act.position2.x, act.position2.y);
+						float[] p = get_bj_point2(r, act.position.x, act.position.y, act.position3.x, act.position3.y, act.position2.x, act.position2.y);
 						lineNode.moveTo(p[0], p[1]);
 					}
 					else
@@ -1626,11 +1626,11 @@ public class SKSpriteKit : MonoBehaviour
 
 				for (; i2 <= act.Mcnt[1]; i2++)
 				{
-					yr = (((float)i2 - d_wa) * (1 / (float)act.Mcnt[0]));
+					yr = (((float)i2 - d_wa) * (1 / act.Mcnt[0]));
 
 					if (yr <= 1.0f)
 					{
-						float[] yp = get_bj_point3((float)yr, act.position.x, act.position.y, act.position2.x, act.position2.y, act.position3.x, act.position3.y, act.position1.x, act.position1.y);
+						float[] yp = get_bj_point3(yr, act.position.x, act.position.y, act.position2.x, act.position2.y, act.position3.x, act.position3.y, act.position1.x, act.position1.y);
 						lineNode.moveTo(yp[0], yp[1]);
 					}
 					else
@@ -1827,7 +1827,7 @@ public class SKSpriteKit : MonoBehaviour
 				if (act.Mflg[1] == 0)
 				{
 					act.Mcnt[0] = act.duration;
-					act.Mcnt[3] = (float)1 / tm;
+					act.Mcnt[3] = 1f / tm;
 					act.Mflg[1] = 1;
 				}
 				act.Mcnt[1] += act.Mcnt[3];
@@ -1863,7 +1863,7 @@ public class SKSpriteKit : MonoBehaviour
 				if (act.Mflg[1] == 0)
 				{
 					act.Mcnt[0] = act.duration;
-					act.Mcnt[3] = (float)1 / tm;
+					act.Mcnt[3] = 1f / tm;
 					act.Mflg[1] = 1;
 					red = (act.colors[(int)act.Mcnt[2]].red - SKSpriteKit.AnyObject[i].color.red) / (act.Mcnt[0] / act.Mcnt[3]);
 					green = (act.colors[(int)act.Mcnt[2]].green - SKSpriteKit.AnyObject[i].color.green) / (act.Mcnt[0] / act.Mcnt[3]);
@@ -2901,11 +2901,10 @@ public static void SceneObjectClear()
 		GmRnTbl.Add( new GMrendererTbl() );
 		GmRnTbl[ GmRnTbl.Count - 1 ].SPrenderer = sk_spr;
 
-		SKNode spr = (SKNode)obj;
-		if( spr.globalCompositeOperation == "source-over" )
+		if( obj.globalCompositeOperation == "source-over" )
 			sk_spr.material = SKMaterial[0];
 		else
-		if( spr.globalCompositeOperation == "light" )
+		if( obj.globalCompositeOperation == "light" )
 			sk_spr.material = SKMaterial[1];
 
 	// 番号で階層位置を記録する。
@@ -2927,11 +2926,10 @@ public static void SceneObjectClear()
 		GmRnTbl.Add( new GMrendererTbl() );
 		GmRnTbl[ GmRnTbl.Count - 1 ].SPrenderer = sk_spr;
 
-		SKNode spr = (SKNode)obj;
-		if( spr.globalCompositeOperation == "source-over" )
+		if( obj.globalCompositeOperation == "source-over" )
 			sk_spr.material = SKMaterial[0];
 		else
-		if( spr.globalCompositeOperation == "light" )
+		if( obj.globalCompositeOperation == "light" )
 			sk_spr.material = SKMaterial[1];
 
 		if( obj.color_rect != null )
@@ -2946,7 +2944,7 @@ public static void SceneObjectClear()
 		sk_spr.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
 		sk_spr.receiveShadows = false;
 
-		AnyObject.Add( (SKNode)obj );
+		AnyObject.Add( obj );
 		obj.addNum = GmObject.Count - 1;
 		return obj.addNum;
 	}
@@ -2958,11 +2956,10 @@ public static void SceneObjectClear()
 		GmRnTbl.Add( new GMrendererTbl() );
 		GmRnTbl[ GmRnTbl.Count - 1 ].SPrenderer = sk_spr;
 
-		SKNode spr = (SKNode)obj;
-		if( spr.globalCompositeOperation == "source-over" )
+		if( obj.globalCompositeOperation == "source-over" )
 			sk_spr.material = SKMaterial[0];
 		else
-		if( spr.globalCompositeOperation == "light" )
+		if( obj.globalCompositeOperation == "light" )
 			sk_spr.material = SKMaterial[1];
 
 		if( obj.color_rect != null )
@@ -2979,7 +2976,7 @@ public static void SceneObjectClear()
 
 		obj.color = new UIColor();
 		obj.color = obj.fillColor;
-		AnyObject.Add( (SKNode)obj );
+		AnyObject.Add( obj );
 		obj.addNum = GmObject.Count - 1;
 		return obj.addNum;
 	}
@@ -3012,7 +3009,7 @@ public static void SceneObjectClear()
 
 		obj.color = new UIColor();
 		obj.color = obj.fontColor;
-		AnyObject.Add( (SKNode)obj );
+		AnyObject.Add( obj );
 		obj.addNum = GmObject.Count - 1;
 		return obj.addNum;
 	}
@@ -3026,11 +3023,10 @@ public static void SceneObjectClear()
 		GmRnTbl.Add( new GMrendererTbl() );
 		GmRnTbl[ GmRnTbl.Count - 1 ].LNrenderer = sk_lin;
 
-		SKNode spr = (SKNode)obj;
-		if( spr.globalCompositeOperation == "source-over" )
+		if( obj.globalCompositeOperation == "source-over" )
 			sk_lin.material = SKMaterial[0];
 		else
-			if( spr.globalCompositeOperation == "light" )
+			if( obj.globalCompositeOperation == "light" )
 				sk_lin.material = SKMaterial[1];
 
 		if( obj.color_rect != null )
@@ -3045,7 +3041,7 @@ public static void SceneObjectClear()
 		sk_lin.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
 		sk_lin.receiveShadows = false;
 
-		AnyObject.Add( (SKNode)obj );
+		AnyObject.Add( obj );
 		obj.addNum = GmObject.Count - 1;
 		return obj.addNum;
 	}
@@ -3061,7 +3057,7 @@ public static void SceneObjectClear()
 	{
 		obj.addNum = addnum;
 		obj.sortingOrder = addnum + 1;
-		AnyObject[ addnum ] = (SKNode)obj;
+		AnyObject[ addnum ] = obj;
 	}
 
 	public void chgChild( SKShapeNode obj, int addnum )
@@ -3070,7 +3066,7 @@ public static void SceneObjectClear()
 		obj.color = obj.fillColor;
 		obj.addNum = addnum;
 		obj.sortingOrder = addnum + 1;
-		AnyObject[ addnum ] = (SKNode)obj;
+		AnyObject[ addnum ] = obj;
 	}
 
 	public void chgChild( SKLabelNode obj, int addnum )
@@ -3079,14 +3075,14 @@ public static void SceneObjectClear()
 		obj.color = obj.fontColor;
 		obj.addNum = addnum;
 		obj.sortingOrder = addnum + 1;
-		AnyObject[ addnum ] = (SKNode)obj;
+		AnyObject[ addnum ] = obj;
 	}
 
 	public void chgChild( SKLineNode obj, int addnum )
 	{
 		obj.addNum = addnum;
 		obj.sortingOrder = addnum + 1;
-		AnyObject[ addnum ] = (SKNode)obj;
+		AnyObject[ addnum ] = obj;
 	}
 	// ここからGmSprite.cs
 
@@ -4025,7 +4021,7 @@ public static void SceneObjectClear()
 		i = (int)((tc2 / 3) * 2);
 		if( i < cnt )
 		{
-			i4 = (int)( ( cnt - i ) * 1 );
+			i4 = cnt - i;
 			if( ( tc2 - i4 ) <= (10) )
 			{
 				line.alpha = ( tc2 - i4 ) * 0.1f;
@@ -4036,7 +4032,7 @@ public static void SceneObjectClear()
 		{
 			if( i2 <= tc2 )
 			{
-				a = ( (float)( i2 - wa ) * ( 1 / (float)(tc2) ) );
+				a = ( ( i2 - wa ) * ( 1 / tc2 ) );
 				float[] r;
 				if( bj_info.Length == 6 )
 				{

@@ -733,7 +733,7 @@ public partial class GameMain : SKSpriteKit {
 					}
 				} else if ( Main.set_time_num / 12 <= GameMain.menuD.MenuLevelCnt[0] ) {
 					if ( num != -1 ) {
-						n = ( int )( GameMain.menuD.MenuLevelCnt[0] / 2 );
+						n = GameMain.menuD.MenuLevelCnt[0] / 2;
 						MenuIcn[num].zRotation = ( -5.0f + ( ( n % 2 ) * 10.0f ) ) / 180.0f * SKSpriteKit.M_PI;
 					}
 				}

@@ -274,7 +274,7 @@ public partial class GameMain : SKSpriteKit
 			Effct_Cnt[0] = 0;
 			Effct_Flg[0] = 0;		
 
-			Set_Timer01 = NSTimer.scheduledTimerWithTimeInterval((float)0, this, () => {
+			Set_Timer01 = NSTimer.scheduledTimerWithTimeInterval(0f, this, () => {
 				Timer_Check01();
 			}, null, true);
 
@@ -333,7 +333,7 @@ public partial class GameMain : SKSpriteKit
 			Effect_Btn[1].hidden = false;
 			Effect_Btn[1].runAction(SKAction.group(new SKAction[] { SKAction.fadeAlphaTo(0.2f, 0.5f), SKAction.scaleTo(0f, 0.5f), SKAction.moveTo(new CGPoint(cx, CY(cy)), 0.5f), SKAction.rotateToXYZ(0.055555556f * M_PI, 0.055555556f * M_PI, 0.16666667f * M_PI, 0.5f) }));
 
-			SKAction act = SKAction.group(new SKAction[] { SKAction.fadeAlphaTo(1f, 0.01f), SKAction.scaleTo(0.5f, 0.01f), SKAction.rotateToXYZ((float)0 * M_PI, (float)1 * M_PI, 0.22222222f * M_PI, 0.2f) });
+			SKAction act = SKAction.group(new SKAction[] { SKAction.fadeAlphaTo(1f, 0.01f), SKAction.scaleTo(0.5f, 0.01f), SKAction.rotateToXYZ(0f * M_PI, 1f * M_PI, 0.22222222f * M_PI, 0.2f) });
 
 			SKAction act2 = SKAction.sequence(new SKAction[] { SKAction.waitForDuration(0.45f), SKAction.group(new SKAction[] { SKAction.playSoundFileNamed("SE015_0419a", 14, true), act }), SKAction.fadeAlphaTo(0f, 0.1f), SKAction.scaleTo(0f, 0.01f) });
 
@@ -356,7 +356,7 @@ public partial class GameMain : SKSpriteKit
 			Effct_Flg[1] = 0;
 			Effct_Flg[2] = 0;
 
-			Set_Timer02 = NSTimer.scheduledTimerWithTimeInterval((float)0, this, () => {
+			Set_Timer02 = NSTimer.scheduledTimerWithTimeInterval(0f, this, () => {
 				Timer_Check02();
 			}, null, true);
 

@@ -645,7 +645,7 @@ public void Menu_LongTap()
 			}
 		} else if (menuD.MenuLevelCnt[0] >= (Main.set_time_num/12) ) {//0.1秒で
 			if ( MenuIcnN != -1 ) {
-				float ss = menuD.MenuLevelCnt[0]/2|0;
+				float ss = menuD.MenuLevelCnt[0]/2;
 				MenuIcn[MenuIcnN].zRotation = (-5+(ss % 2)*10)/180*M_PI;
 			}
 		}

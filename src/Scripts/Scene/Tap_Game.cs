@@ -55,9 +55,9 @@ public partial class GameMain : SKSpriteKit
 
             for (int i = 0; i < 4; i++)
             {
-                TextAttack[i].runAction(SKAction.moveTo(new CGPoint(SummonBtnPos[0], SummonBtnPos[1]), (float)0.5));
+                TextAttack[i].runAction(SKAction.moveTo(new CGPoint(SummonBtnPos[0], SummonBtnPos[1]), 0.5f));
             }
-            SummonEffect[0].runAction(SKAction.sequence(new SKAction[] { SKAction.scaleTo(0, 0), SKAction.fadeAlphaTo(1, 0), SKAction.hiddenOnForDuration(0), SKAction.waitForDuration((float)0.5), SKAction.scaleTo((float)1.75, (float)0.1), SKAction.scaleTo(1, (float)0.1) }), new Action(Summon_Btn_SetEnd));
+            SummonEffect[0].runAction(SKAction.sequence(new SKAction[] { SKAction.scaleTo(0, 0), SKAction.fadeAlphaTo(1, 0), SKAction.hiddenOnForDuration(0), SKAction.waitForDuration(0.5f), SKAction.scaleTo(1.75f, 0.1f), SKAction.scaleTo(1, 0.1f) }), new Action(Summon_Btn_SetEnd));
             Char_NpcTurnFlg = 1;
             return;
 		}
@@ -81,10 +81,10 @@ public partial class GameMain : SKSpriteKit
 		}
 		public void Summon_Btn_On()
 		{
-            SKAction action1 = SKAction.group(new SKAction[] { SKAction.scaleTo(5, (float)0.25), SKAction.fadeAlphaTo((float)0, (float)0.25) });
-            SKAction action2 = SKAction.sequence(new SKAction[] { action1, SKAction.hiddenOffForDuration((float)0) });
+            SKAction action1 = SKAction.group(new SKAction[] { SKAction.scaleTo(5, 0.25f), SKAction.fadeAlphaTo(0f, 0.25f) });
+            SKAction action2 = SKAction.sequence(new SKAction[] { action1, SKAction.hiddenOffForDuration(0f) });
             SummonEffect[0].runAction(action2);
-            EffectLZ_BJ3_Draw((int)1, SummonBtnPos[0], SummonBtnPos[1], -640, 1136, 640, -200, 840, 1336, 80, 1, (float)0.5, new Action(Summon_Btn_OnEnd));
+            EffectLZ_BJ3_Draw(1, SummonBtnPos[0], SummonBtnPos[1], -640, 1136, 640, -200, 840, 1336, 80, 1, 0.5f, new Action(Summon_Btn_OnEnd));
             Sound_SE_Play_Start(5);
             GameMain.PlayerGameData.SummonAttackInfo[0] = 2;
             return;
@@ -99,8 +99,8 @@ public partial class GameMain : SKSpriteKit
 		{
             int i;
             float x, y, x1, y1, x2, y2;
-            SKAction action0 = SKAction.repeatAction(new SKAction[] { SKAction.fadeAlphaTo((float)1, 0), SKAction.fadeAlphaTo((float)0, (float)0.25) }, 1);
-            RectEffect[4].runAction(SKAction.sequence(new SKAction[] { SKAction.waitForDuration((float)2.2), SKAction.hiddenOnForDuration(0), action0, SKAction.hiddenOffForDuration(0) }));
+            SKAction action0 = SKAction.repeatAction(new SKAction[] { SKAction.fadeAlphaTo(1f, 0), SKAction.fadeAlphaTo(0f, 0.25f) }, 1);
+            RectEffect[4].runAction(SKAction.sequence(new SKAction[] { SKAction.waitForDuration(2.2f), SKAction.hiddenOnForDuration(0), action0, SKAction.hiddenOffForDuration(0) }));
             RectEffect[4].color = ColorsLight[0];
 
             for (i = 0; i < 8; i++)
@@ -112,15 +112,15 @@ public partial class GameMain : SKSpriteKit
                 x2 = -640;
                 y2 = -100;
 
-                SKAction action1 = SKAction.sequence(new SKAction[] { SKAction.waitForDuration((float)i * (float)0.1), SKAction.moveTo(new CGPoint(x, y), (float)0), SKAction.scaleTo(5, (float)0), SKAction.hiddenOnForDuration((float)0f) });
-                SKAction action2 = SKAction.group(new SKAction[] { SKAction.moveToBJ2(new CGPoint(x2, y2), new CGPoint(x1, y1), (float)1.5), SKAction.scaleTo(0, (float)1.3) });
+                SKAction action1 = SKAction.sequence(new SKAction[] { SKAction.waitForDuration((float)i * 0.1f), SKAction.moveTo(new CGPoint(x, y), 0f), SKAction.scaleTo(5, 0f), SKAction.hiddenOnForDuration(0f) });
+                SKAction action2 = SKAction.group(new SKAction[] { SKAction.moveToBJ2(new CGPoint(x2, y2), new CGPoint(x1, y1), 1.5f), SKAction.scaleTo(0, 1.3f) });
 
                 x1 = MonsterPos[0][0] - GameMain.cx;
                 y1 = MonsterPos[0][1] - 100;
                 x2 = MonsterPos[0][0] - 150;
                 y2 = MonsterPos[0][1] - 100;
-                SKAction action3 = SKAction.sequence(new SKAction[] { SKAction.waitForDuration((float)0.75), SKAction.waitForDuration((float)i * (float)0.01), SKAction.scaleTo((float)0, (float)0) });
-                SKAction action4 = SKAction.group(new SKAction[] { SKAction.moveToBJ2(new CGPoint(x2, y2), new CGPoint(x1, y1), (float)0.2), SKAction.scaleTo((float)1, (float)0.19) });
+                SKAction action3 = SKAction.sequence(new SKAction[] { SKAction.waitForDuration(0.75f), SKAction.waitForDuration((float)i * 0.01f), SKAction.scaleTo(0f, 0f) });
+                SKAction action4 = SKAction.group(new SKAction[] { SKAction.moveToBJ2(new CGPoint(x2, y2), new CGPoint(x1, y1), 0.2f), SKAction.scaleTo(1f, 0.19f) });
                 if (i == 0)
                 {
                     Summon[i].runAction(SKAction.sequence(new SKAction[] { action1, action2, action3, SKAction.playSoundFileNamed("SE_0005", 5, true), action4 }), new Action<int>(Summon_SetEnd), i);
@@ -138,7 +138,7 @@ public partial class GameMain : SKSpriteKit
         {
             float x, y;
             float t = 10 - i;
-            t *= (float)0.1;
+            t *= 0.1f;
 
             x = MonsterPos[0][0] - 50;
             y = MonsterPos[0][1];
@@ -153,25 +153,25 @@ public partial class GameMain : SKSpriteKit
 
                         SKAction action3 = SKAction.repeatAction(SKAction.sequence(new SKAction[] { SKAction.scaleTo(1.2f, 0.2f * t), SKAction.scaleTo(1f, 0.2f * t) }), 3);
                         SKAction action1 = SKAction.group(new SKAction[] { SKAction.moveToRND(new CGPoint(x, y), 100f, 2f * t), SKAction.repeatAction(SKAction.animateWithColors(Colors, 0.1f * t), 2), action3 });
-                        SKAction action2 = SKAction.sequence(new SKAction[] { action1, SKAction.moveTo(new CGPoint(1280, y + 250), (float)0.3), SKAction.hiddenOffForDuration(0) });
+                        SKAction action2 = SKAction.sequence(new SKAction[] { action1, SKAction.moveTo(new CGPoint(1280, y + 250), 0.3f), SKAction.hiddenOffForDuration(0) });
 
                         if (i == 0)
                         {
                             Summon_SetEnd_Cnt = battleD.MonsterCnt[0];
                             Summon[i].runAction(action2, new Action(Summon_Damage));
 
-                            SKAction action4 = SKAction.group(new SKAction[] { SKAction.fadeAlphaTo(1f, 0.15f), SKAction.scaleTo(2f, 0.8f), SKAction.rotateToXYZ((float)(0.2777778 * M_PI), (float)(0.2777778 * M_PI), (float)(0.22222222 * M_PI), (float)1.6) });
-                            SKAction action5 = SKAction.sequence(new SKAction[] { SKAction.scaleTo((float)0, (float)0), SKAction.fadeAlphaTo((float)0, (float)0), SKAction.hiddenOnForDuration(0), action4, SKAction.hiddenOffForDuration(0) });
+                            SKAction action4 = SKAction.group(new SKAction[] { SKAction.fadeAlphaTo(1f, 0.15f), SKAction.scaleTo(2f, 0.8f), SKAction.rotateToXYZ((float)(0.2777778 * M_PI), (float)(0.2777778 * M_PI), (float)(0.22222222 * M_PI), 1.6f) });
+                            SKAction action5 = SKAction.sequence(new SKAction[] { SKAction.scaleTo(0f, 0f), SKAction.fadeAlphaTo(0f, 0f), SKAction.hiddenOnForDuration(0), action4, SKAction.hiddenOffForDuration(0) });
                             SummonEffect[2].runAction(action5);
 
-                            RectEffect[4].runAction(SKAction.sequence(new SKAction[] { SKAction.scaleTo((float)1, (float)0), SKAction.fadeAlphaTo((float)0, (float)0), SKAction.hiddenOnForDuration(0), SKAction.group(new SKAction[] { SKAction.fadeAlphaTo((float)0.5f, (float)0.5), SKAction.scaleTo((float)1, (float)0.5) }), SKAction.repeatAction(SKAction.animateWithColors(Colors, (float)0.1), 2), SKAction.hiddenOffForDuration(0) }));
+                            RectEffect[4].runAction(SKAction.sequence(new SKAction[] { SKAction.scaleTo(1f, 0f), SKAction.fadeAlphaTo(0f, 0f), SKAction.hiddenOnForDuration(0), SKAction.group(new SKAction[] { SKAction.fadeAlphaTo(0.5f, 0.5f), SKAction.scaleTo(1f, 0.5f) }), SKAction.repeatAction(SKAction.animateWithColors(Colors, 0.1f), 2), SKAction.hiddenOffForDuration(0) }));
                             x = MonsterPos[0][0];
                             y = MonsterPos[0][1];
                             SKAction action6 = SKAction.group(new SKAction[] { SKAction.moveToRND(new CGPoint(x, y), 100f, 2.5f), SKAction.repeatAction(SKAction.animateWithColors(Colors, 0.1f), 2) });
                             Monster[0].runAction(action6);
                             Monster[0].ActionGuard = 1;//Monster_RndMoveを止める
-                            Char_RndMove((float)2, 20);
-                            Bg[0].runAction(SKAction.moveToRND(new CGPoint(ObjPos[0][0], ObjPos[0][1]), 20, (float)2));
+                            Char_RndMove(2f, 20);
+                            Bg[0].runAction(SKAction.moveToRND(new CGPoint(ObjPos[0][0], ObjPos[0][1]), 20, 2f));
                             Char_NpcTurnFlg = 1;
                             GameMain.PlayerGameData.SummonAttackInfo[1] = 1;
                             Sound_SE_Play_Start(53);
@@ -186,7 +186,7 @@ public partial class GameMain : SKSpriteKit
                 }
             }
 
-            SKAction action7 = SKAction.sequence(new SKAction[] { SKAction.moveTo(new CGPoint(1280, y + 250), (float)0.4), SKAction.hiddenOffForDuration(0) });
+            SKAction action7 = SKAction.sequence(new SKAction[] { SKAction.moveTo(new CGPoint(1280, y + 250), 0.4f), SKAction.hiddenOffForDuration(0) });
             if (i == 0)
             {
                 Summon[i].runAction(action7, new Action(Summon_SetEnd2));
@@ -247,15 +247,15 @@ public partial class GameMain : SKSpriteKit
                 battleD.DamageCnt[1]++;
                 if (flg == 1)
                 {
-                    action1 = SKAction.group(new SKAction[] { SKAction.scaleXTo((float)0.5, (float)0.2), SKAction.scaleYTo((float)3, (float)0.2) });
-                    action2 = SKAction.group(new SKAction[] { SKAction.scaleXTo((float)1.5, (float)0.1), SKAction.scaleYTo((float)1.5, (float)0.1) });
+                    action1 = SKAction.group(new SKAction[] { SKAction.scaleXTo(0.5f, 0.2f), SKAction.scaleYTo(3f, 0.2f) });
+                    action2 = SKAction.group(new SKAction[] { SKAction.scaleXTo(1.5f, 0.1f), SKAction.scaleYTo(1.5f, 0.1f) });
                 }
                 else
                 {
-                    action1 = SKAction.group(new SKAction[] { SKAction.scaleXTo((float)0.5, (float)0.2), SKAction.scaleYTo((float)2, (float)0.2) });
-                    action2 = SKAction.group(new SKAction[] { SKAction.scaleXTo((float)1, (float)0.1), SKAction.scaleYTo((float)1, (float)0.1) });
+                    action1 = SKAction.group(new SKAction[] { SKAction.scaleXTo(0.5f, 0.2f), SKAction.scaleYTo(2f, 0.2f) });
+                    action2 = SKAction.group(new SKAction[] { SKAction.scaleXTo(1f, 0.1f), SKAction.scaleYTo(1f, 0.1f) });
                 }
-                SKAction action6 = SKAction.sequence(new SKAction[] { action1, action2, SKAction.waitForDuration((float)1.2), SKAction.hiddenOffForDuration(0) });
+                SKAction action6 = SKAction.sequence(new SKAction[] { action1, action2, SKAction.waitForDuration(1.2f), SKAction.hiddenOffForDuration(0) });
                 SKAction action7 = SKAction.group(new SKAction[] { SKAction.fadeAlphaTo(1, 0), action6, SKAction.moveTo(new CGPoint(x, yh), 2) });
                 TextDamage[i].runAction(action7);
 
@@ -268,13 +268,13 @@ public partial class GameMain : SKSpriteKit
                 }
                 if (battleD.DamageFlg[0] == 0)
                 {
-                    action3 = SKAction.group(new SKAction[] { SKAction.moveToRND(new CGPoint(x + xr, y), 15, (float)0.05), SKAction.animateWithColors(Color, (float)0.05) });
-                    action4 = SKAction.sequence(new SKAction[] { SKAction.waitForDuration((float)0.1), action3, SKAction.moveTo(new CGPoint(x, y), (float)0.05), SKAction.animateWithColors(Colors2, (float)0.1) });
+                    action3 = SKAction.group(new SKAction[] { SKAction.moveToRND(new CGPoint(x + xr, y), 15, 0.05f), SKAction.animateWithColors(Color, 0.05f) });
+                    action4 = SKAction.sequence(new SKAction[] { SKAction.waitForDuration(0.1f), action3, SKAction.moveTo(new CGPoint(x, y), 0.05f), SKAction.animateWithColors(Colors2, 0.1f) });
                 }
                 else
                 {
-                    action3 = SKAction.group(new SKAction[] { SKAction.moveToRND(new CGPoint(x + xr, y), 15, (float)0), SKAction.animateWithColors(Color, (float)0) });
-                    action4 = SKAction.sequence(new SKAction[] { action3, SKAction.moveTo(new CGPoint(x, y), (float)0), SKAction.animateWithColors(Colors2, (float)0) });
+                    action3 = SKAction.group(new SKAction[] { SKAction.moveToRND(new CGPoint(x + xr, y), 15, 0f), SKAction.animateWithColors(Color, 0f) });
+                    action4 = SKAction.sequence(new SKAction[] { action3, SKAction.moveTo(new CGPoint(x, y), 0f), SKAction.animateWithColors(Colors2, 0f) });
                     if (flg != 1)
                     {
                         if (x + 30 - 15 <= Monster[0].position.x && GameMain.COMMON_FLM_CNT % 4 == 0)
@@ -297,9 +297,9 @@ public partial class GameMain : SKSpriteKit
 
                     x = MonsterPos[0][0];
                     y = MonsterPos[0][1];
-                    action3 = SKAction.group(new SKAction[] { SKAction.moveToRND(new CGPoint(x, y), 50, (float)0.8), SKAction.animateWithColors(Colors, 0.1f), SKAction.scaleTo((float)0.9, (float)0.8) });
+                    action3 = SKAction.group(new SKAction[] { SKAction.moveToRND(new CGPoint(x, y), 50, 0.8f), SKAction.animateWithColors(Colors, 0.1f), SKAction.scaleTo(0.9f, 0.8f) });
                     Monster[0].runAction(action3, new Action(Monster_Bom_Set));
-                    action4 = SKAction.group(new SKAction[] { SKAction.moveToRND(new CGPoint(x, y), 50, (float)0.8), SKAction.animateWithColors(Colors2, (float)0), SKAction.hiddenOffForDuration((float)1.2), SKAction.fadeAlphaTo((float)0, (float)1.2) });
+                    action4 = SKAction.group(new SKAction[] { SKAction.moveToRND(new CGPoint(x, y), 50, 0.8f), SKAction.animateWithColors(Colors2, 0f), SKAction.hiddenOffForDuration(1.2f), SKAction.fadeAlphaTo(0f, 1.2f) });
                     Monster[1].runAction(action4);
                     Monster[1].hidden = false;
                     TextM[0].hidden = true;
@@ -308,7 +308,7 @@ public partial class GameMain : SKSpriteKit
                     MonsterPT[1].hidden = true;
                     MonsterPT[2].hidden = true;
                     MonsterPT[3].hidden = true;
-                    MonsterPT[1].xScale = (float)0;
+                    MonsterPT[1].xScale = 0f;
                     Sound_SE_Play_Start(21);
                 }
                 else
@@ -334,11 +334,11 @@ public partial class GameMain : SKSpriteKit
             x = MonsterPos[0][0];
             y = MonsterPos[0][1];
             SKAction action1 = SKAction.sequence(new SKAction[]{
-				SKAction.moveToRND(new CGPoint(x + 100, y), 50, (float)0.1),
-				SKAction.moveToRND(new CGPoint(x, y ), 20, (float)0.2)
+				SKAction.moveToRND(new CGPoint(x + 100, y), 50, 0.1f),
+				SKAction.moveToRND(new CGPoint(x, y ), 20, 0.2f)
             });
 
-            var R = SKAction.repeatActionForever(SKAction.sequence(new SKAction[] { SKAction.scaleTo((float)1.1, (float)0.5), SKAction.scaleTo((float)1.0, (float)0.5) }));
+            var R = SKAction.repeatActionForever(SKAction.sequence(new SKAction[] { SKAction.scaleTo(1.1f, 0.5f), SKAction.scaleTo(1.0f, 0.5f) }));
 
             battleD.DamageFlg[0] = 0;
             Monster[0].runAction(SKAction.sequence(new SKAction[] { action1, R }));
@@ -382,24 +382,24 @@ public partial class GameMain : SKSpriteKit
                 IventOnDataClear();
             }
 			GameMain_Menu_Init();
-			WindowP.Add(Sprite_Data_Make("window3",ObjPos[2][0],ObjPos[2][1],1,1,(float)1));
+			WindowP.Add(Sprite_Data_Make("window3",ObjPos[2][0],ObjPos[2][1],1,1,1f));
 			addChild(WindowP[0]);
 
 			Menu_Init();
-			Bg.Add(Sprite_Data_Make("battle_bg_" + (ToString(string.Format("{0:D4}", GameMain.gameD.MapNum))), ObjPos[0][0], ObjPos[0][1], 1, 1, (float)1));
+			Bg.Add(Sprite_Data_Make("battle_bg_" + (ToString(string.Format("{0:D4}", GameMain.gameD.MapNum))), ObjPos[0][0], ObjPos[0][1], 1, 1, 1f));
 			addChild(Bg[0]);
 
-			WindowP.Add(Sprite_Data_Make("window1",ObjPos[1][0],ObjPos[1][1],1,1,(float)1));
+			WindowP.Add(Sprite_Data_Make("window1",ObjPos[1][0],ObjPos[1][1],1,1,1f));
 			addChild(WindowP[1]);
 
-			WindowP.Add(Sprite_Data_Make("window2",ObjPos[2][0],ObjPos[2][1],1,1,(float)1));				
+			WindowP.Add(Sprite_Data_Make("window2",ObjPos[2][0],ObjPos[2][1],1,1,1f));				
 			addChild(WindowP[2]);
 
 			//下の黒背景は寄せる
-			WindowP.Add(Sprite_Data_Make("footer_bg",GameMain.cx,BtnPos[0][1],1,1,(float)1));				
+			WindowP.Add(Sprite_Data_Make("footer_bg",GameMain.cx,BtnPos[0][1],1,1,1f));				
 			addChild(WindowP[3]);
 
-			for(int i = 0;i < (int)5;i++)
+			for(int i = 0;i < 5;i++)
 			{
 				Btn1.Add(Sprite_Data_Make("button_tab_" +  (ToString(string.Format("{0:D2}",(i+1)))), BtnPos[i][0],BtnPos[i][1],1,1,1));
 				if (GameMain.menuD.MenuFlg[1] != i&&i!=4)
@@ -408,7 +408,7 @@ public partial class GameMain : SKSpriteKit
 				}
 				addChild(Btn1[i]);
 			}
-			for(int i = 0;i < (int)5;i++)
+			for(int i = 0;i < 5;i++)
 			{
 				Btn2.Add(Sprite_Data_Make("button_tab_" +  (ToString(string.Format("{0:D2}",(i+1))))+"_off",BtnPos[i][0],BtnPos[i][1],1,1,1));
                 if (GameMain.menuD.MenuFlg[1] == i)
@@ -418,14 +418,14 @@ public partial class GameMain : SKSpriteKit
                 addChild(Btn2[i]);
 			}
 			//召喚など
-			BgPT.Add(Sprite_Data_Make("button_kago",ObjPos[3][0],ObjPos[3][1],1,1,(float)1));	
+			BgPT.Add(Sprite_Data_Make("button_kago",ObjPos[3][0],ObjPos[3][1],1,1,1f));	
 			BgPT[0].zPosition = 110;
 			if (GameMain.PlayerGameData.PlayDayGodBtnNum >= 5)
 			{
 				BgPT[0].color = ColorsLight[1];
 			}
 			addChild(BgPT[0]);
-			BgPT.Add(Sprite_Data_Make("setting_btn",ObjPos[4][0],ObjPos[4][1],1,1,(float)1));	
+			BgPT.Add(Sprite_Data_Make("setting_btn",ObjPos[4][0],ObjPos[4][1],1,1,1f));	
 			addChild(BgPT[1]);
 
             Monster_Init();
@@ -679,8 +679,8 @@ public partial class GameMain : SKSpriteKit
 		//動作開始
 		public void Action_Start02()
 		{
-			Set_Timer10 = NSTimer.scheduledTimerWithTimeInterval((float)0.01,this,new Action(Timer_Check10),null,true);
-			Set_TimerMenu = NSTimer.scheduledTimerWithTimeInterval((float)(0.01),this,new Action(Menu_Timer),null,true);
+			Set_Timer10 = NSTimer.scheduledTimerWithTimeInterval(0.01f,this,new Action(Timer_Check10),null,true);
+			Set_TimerMenu = NSTimer.scheduledTimerWithTimeInterval(0.01f,this,new Action(Menu_Timer),null,true);
 
             Monster[0].ActionStop = 0;
 			Monster[1].ActionStop = 0;
@@ -696,8 +696,8 @@ public partial class GameMain : SKSpriteKit
 			FadeEffect[0].hidden = true;
             Text[0].zRotation = (-0.5f * M_PI);
 
-            SKAction action1 = SKAction.group(new SKAction[] { SKAction.scaleTo((float)1, (float)0.25), SKAction.rotateToAngle((float)0, (float)0.25, false) });
-            Text[0].runAction(SKAction.sequence(new SKAction[] { SKAction.scaleTo((float)(50), (float)0), SKAction.hiddenOnForDuration((float)0), action1, SKAction.rotateToAngle((float)0, (float)0, false) }));
+            SKAction action1 = SKAction.group(new SKAction[] { SKAction.scaleTo(1f, 0.25f), SKAction.rotateToAngle(0f, 0.25f, false) });
+            Text[0].runAction(SKAction.sequence(new SKAction[] { SKAction.scaleTo(50f, 0f), SKAction.hiddenOnForDuration(0f), action1, SKAction.rotateToAngle(0f, 0f, false) }));
             return;
 		}
 
@@ -722,9 +722,9 @@ public partial class GameMain : SKSpriteKit
 				chgChild(Mes[0],objadd.Mes[0]);
 			}
 
-			SKAction action1 = SKAction.group(new SKAction[] { SKAction.fadeAlphaTo((float)1f, (float)0.5), SKAction.moveTo(new CGPoint((float)GameMain.cx, (float)ObjPos[0][1]), (float)0.5) });
-			SKAction action2 = SKAction.group(new SKAction[] { SKAction.moveTo(new CGPoint((float)-320, (float)ObjPos[0][1]), (float)0.5), SKAction.fadeAlphaTo((float)0, (float)0.5) });
-			SKAction action3 = SKAction.sequence(new SKAction[] { action1, SKAction.waitForDuration((float)1.5), action2 });
+			SKAction action1 = SKAction.group(new SKAction[] { SKAction.fadeAlphaTo(1f, 0.5f), SKAction.moveTo(new CGPoint(GameMain.cx, ObjPos[0][1]), 0.5f) });
+			SKAction action2 = SKAction.group(new SKAction[] { SKAction.moveTo(new CGPoint(-320f, ObjPos[0][1]), 0.5f), SKAction.fadeAlphaTo(0f, 0.5f) });
+			SKAction action3 = SKAction.sequence(new SKAction[] { action1, SKAction.waitForDuration(1.5f), action2 });
 			Mes[0].runAction(action3,new Action(Next_End));
 
 			Char_ReturnLoseMove();
@@ -744,7 +744,7 @@ public partial class GameMain : SKSpriteKit
             if (GameMain.iventD.ReturnLose != 0 || GameMain.iventD.ReturnTimeOver != 0)
             {//戦闘逃げるもしくは２０分戦闘
                 Action_End01();
-                Bg[0].runAction(SKAction.waitForDuration((float)1), new Action(Action_End03a));
+                Bg[0].runAction(SKAction.waitForDuration(1f), new Action(Action_End03a));
             }
             else if (battleD.StageClear[0] == 0)
             {//戦闘負け
@@ -755,7 +755,7 @@ public partial class GameMain : SKSpriteKit
             }
             else if (battleD.StageClear[0] == 1)
             {//戦闘勝ち
-                SKAction action1 = SKAction.repeatActionForever(SKAction.sequence(new SKAction[] { SKAction.scaleTo((float)(1.1), (float)3), SKAction.scaleTo((float)(0.9), (float)3) }));
+                SKAction action1 = SKAction.repeatActionForever(SKAction.sequence(new SKAction[] { SKAction.scaleTo(1.1f, 3f), SKAction.scaleTo(0.9f, 3f) }));
                 Mes[0].runAction(action1);
                 if (GameMain.ItemMasterData[GameMain.gameD.MapGetItem[0]].Flag == 0)
                 {
@@ -781,7 +781,7 @@ public partial class GameMain : SKSpriteKit
                 }
 
                 Action_End01();
-                Bg[0].runAction(SKAction.waitForDuration((float)8), new Action(Action_End03b));
+                Bg[0].runAction(SKAction.waitForDuration(8f), new Action(Action_End03b));
             }
 
             return;
@@ -809,14 +809,14 @@ public partial class GameMain : SKSpriteKit
             }
             else
             {
-                Bg[0].runAction(SKAction.waitForDuration((float)0.1), new Action(Action_End02));
+                Bg[0].runAction(SKAction.waitForDuration(0.1f), new Action(Action_End02));
             }
 			return;
 		}
 
         public void Action_End03a()
         {
-            FadeOut_Set((float)0.75,new Action(Action_End04));
+            FadeOut_Set(0.75f,new Action(Action_End04));
             Sound_SE_Play_Start(5);
             return;
         }
@@ -825,7 +825,7 @@ public partial class GameMain : SKSpriteKit
             if (battleD.StageClear[1] == 0)
             {
                 battleD.StageClear[1] = 1;
-                FadeOut_Set((float)0.75,new Action(Action_End04));
+                FadeOut_Set(0.75f,new Action(Action_End04));
                 Sound_SE_Play_Start(5);
             }
             return;

@@ -498,7 +498,7 @@ public partial class GameMain : SKSpriteKit
 				Char[num].position.x = CharPos[num][0];
         SKAction a1, a2, a3, a4, a5;
         a1 = SKAction.scaleTo(1.0f,0.25f);
-        a2 = SKAction.rotateToXYZ(0*(float)M_PI,0*(float)M_PI,1.0f*60f/720*((float)M_PI),0.25f);
+        a2 = SKAction.rotateToXYZ(0*M_PI,0*M_PI,1.0f*60f/720*M_PI,0.25f);
 				SKAction grp1 = SKAction.group(new SKAction[]{a1, a2});
 				a1 = SKAction.scaleTo(30f,0.0f);
 				a2 = grp1;
@@ -597,7 +597,7 @@ public partial class GameMain : SKSpriteKit
 			else
 			{
 				Weapon[num].position=new CGPoint(x,y);
-				SKAction grp1 = SKAction.group(new SKAction[]{SKAction.scaleTo(1.0f,0.25f), SKAction.rotateToXYZ(0*(float)M_PI,0*(float)M_PI,1.0f*60f/720*((float)M_PI),0.25f)});
+				SKAction grp1 = SKAction.group(new SKAction[]{SKAction.scaleTo(1.0f,0.25f), SKAction.rotateToXYZ(0*M_PI,0*M_PI,1.0f*60f/720*M_PI,0.25f)});
 				action = SKAction.sequence(new SKAction[]{SKAction.scaleTo(30f,0.0f), grp1, SKAction.rotateToAngle(0, 0, false)});
 			}
 			Weapon[num].runAction(action);
