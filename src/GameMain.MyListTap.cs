@@ -569,8 +569,7 @@ public partial class GameMain : SKSpriteKit
 					Sound_SE_Play_Start(21);
 				}else{
 					//モンスターHP更新
-					float MP = (float)battleD.MonsterHP[0]/battleD.MonsterHP[1];
-					MonsterPT[1].xScale = MP;
+					MonsterPT[1].xScale = (float)battleD.MonsterHP[0]/battleD.MonsterHP[1];
 				}
 				TextM[1].text = string.Format("{0:#,0}",battleD.MonsterHP[0]);
 			}

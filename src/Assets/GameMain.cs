@@ -455,8 +455,7 @@ public partial class GameMain : SKSpriteKit {
 		Cmn.gainBgm(Sound_Player.soundNum, 1f);
 		Cmn.soundCheck();
 
-		GameObject iTapGame = Main.CanvasObj;
-		Tap_Game tapGame = iTapGame.transform.GetComponent<Tap_Game> ();
+		Tap_Game tapGame = Main.CanvasObj.transform.GetComponent<Tap_Game> ();
 		tapGame.GodBtnFlg = 0;
 		tapGame.GodBtn (1);
 	}

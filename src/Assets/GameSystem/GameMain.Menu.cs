@@ -617,8 +617,7 @@ public partial class GameMain : SKSpriteKit
 
                 nowLv = PlayerGameData.LV;
 
-                string sWkG = string.Format("{0}", PlayerLvMasterData[nowLv].GOLD) + "G";
-                MenuText[0].text = sWkG;
+                MenuText[0].text = string.Format("{0}", PlayerLvMasterData[nowLv].GOLD) + "G";
             }
 
             // S反映

@@ -711,8 +711,7 @@ public partial class GameMain : SKSpriteKit
         public void GodBtnEnd1()
         {
             GameMain.PlayerGameData.GOLD += GameMain.menuD.MenuMiniXchgGOLD[1];
-            string coinText = string.Format("{0:#,0}", GameMain.PlayerGameData.GOLD) + "G";
-            Text[1].text = coinText;
+            Text[1].text = string.Format("{0:#,0}", GameMain.PlayerGameData.GOLD) + "G";
             GameMain.gameD.GOLD = GameMain.PlayerGameData.GOLD;
             Sound_SE_Play_Start(7);
         }

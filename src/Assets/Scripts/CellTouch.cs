@@ -160,9 +160,7 @@ public class SKSpriteKit : MonoBehaviour
 
 		public SKNode nodeAtPoint(CGPoint location)
 		{
-			SKNode temp = new SKNode();
-
-			temp = null;
+			SKNode temp = null;
 			if (name == "SKSpriteNode")
 			{
 				if (hidden == true) return temp;				// hideの時はタッチしない
@@ -244,9 +242,7 @@ public class SKSpriteKit : MonoBehaviour
 		public static SKSpriteNode init(SKTexture texture)
 		{
 
-			SKSpriteNode spr = new SKSpriteNode(texture);
-
-			return spr;
+			return new SKSpriteNode(texture);
 		}
 	}
 
@@ -2223,33 +2219,27 @@ public class SKSpriteKit : MonoBehaviour
 
 		public static SKTransition fadeWithDuration(float sec)
 		{
-			SKTransition temp = new SKTransition(1, sec);
-			return temp;
+			return new SKTransition(1, sec);
 		}
 		public static SKTransition flipHorizontalWithDuration(float sec)
 		{
-			SKTransition temp = new SKTransition(2, sec);
-			return temp;
+			return new SKTransition(2, sec);
 		}
 		public static SKTransition flipVerticalWithDuration(float sec)
 		{
-			SKTransition temp = new SKTransition(3, sec);
-			return temp;
+			return new SKTransition(3, sec);
 		}
 		public static SKTransition doorsOpenHorizontalWithDuration(float sec)
 		{
-			SKTransition temp = new SKTransition(4, sec);
-			return temp;
+			return new SKTransition(4, sec);
 		}
 		public static SKTransition doorsCloseHorizontalWithDuration(float sec)
 		{
-			SKTransition temp = new SKTransition(5, sec);
-			return temp;
+			return new SKTransition(5, sec);
 		}
 		public static SKTransition doorsCloseVerticalWithDuration(float sec)
 		{
-			SKTransition temp = new SKTransition(6, sec);
-			return temp;
+			return new SKTransition(6, sec);
 		}
 		public static SKTransition revealWithDirection(string move, float sec)
 		{
@@ -2588,8 +2578,7 @@ public class SKSpriteKit : MonoBehaviour
 
 		public void stop()
 		{
-			int num = this.soundNum;
-			Cmn.stopBgm( num );
+			Cmn.stopBgm( this.soundNum );
 		}
 
 		public void prepareToPlay()
@@ -2606,8 +2595,7 @@ public class SKSpriteKit : MonoBehaviour
 		}
 		public static NSUserDefaults standardUserDefaults()
 		{
-			NSUserDefaults temp = new NSUserDefaults();
-			return temp;
+			return new NSUserDefaults();
 		}
 
 		public int integerForKey( string str )
@@ -2635,8 +2623,7 @@ public class SKSpriteKit : MonoBehaviour
 		{
 			if( numberStyle == "DecimalStyle" )
 			{
-				string result = value.ToString( "#,0" );  // ３桁区切り
-				return result;
+				return value.ToString( "#,0" );  // ３桁区切り
 			}
 			return value.ToString();
 		}
@@ -2686,9 +2673,7 @@ public class SKSpriteKit : MonoBehaviour
 
 	public void presentScene( string scene )
 	{
-		SKTransition temp = new SKTransition( 0, 0.1f );
-
-		presentScene( scene, temp );
+		presentScene( scene, new SKTransition( 0, 0.1f ) );
 	}
 
 	public void presentScene( string scene, SKTransition transition )
@@ -2864,8 +2849,7 @@ public static void SceneObjectClear()
 	{
 		UIImage img = new UIImage( name );
 		CGImage crop_image = CGImageCreateWithImageInRect( img.CGImage, CGRectMake( width * x_pos, height * y_pos , width, height ) );
-		SKTexture texture = new SKTexture( crop_image );
-		return texture;
+		return new SKTexture( crop_image );
 	}
 
 	// x,yの分割数で画像を切り出す。上下左右隙間無しで並んだ画像用。
@@ -3377,8 +3361,7 @@ public static void SceneObjectClear()
 	
 	public Rect CGRectMake( float x, float y, float width, float height )
 	{
-		Rect rect = new Rect( x, y, width, height );
-		return rect;
+		return new Rect( x, y, width, height );
 	}
 
 	public static CGImage CGImageCreateWithImageInRect( CGImage image, Rect rect )
@@ -3389,14 +3372,12 @@ public static void SceneObjectClear()
 
 	public static CGSize CGSizeMake( float width, float height )
 	{
-		CGSize size = new CGSize( width, height );
-		return size;
+		return new CGSize( width, height );
 	}
 
 	public static CGPoint CGPointMake( float x, float y )
 	{
-		CGPoint pos = new CGPoint( x, y );
-		return pos;
+		return new CGPoint( x, y );
 	}
 
 
@@ -3803,12 +3784,7 @@ public static void SceneObjectClear()
   // 疑似乱数生成関数  0以上65536未満の整数を返す
   public int arc4random()
   {
-    int rtn;
-
-    float ret = UnityEngine.Random.value * 65536;
-    rtn=(int)ret;
-
-    return rtn;
+    return (int)(UnityEngine.Random.value * 65536);
   }
 
 	// 疑似乱数生成関数
@@ -3838,9 +3814,7 @@ public static void SceneObjectClear()
 	// 疑似乱数生成関数  0以上rnd未満の値を返す
 	public static double random( double rnd )
 	{
-		double ret;
-		float ret2 = UnityEngine.Random.value;
-		ret = ret2;
+		double ret = UnityEngine.Random.value;
 
 		if( 1 <= ret )
 		{
@@ -3866,7 +3840,6 @@ public static void SceneObjectClear()
 
 	public static string pathForResource( string name, string type )
 	{
-		string cnt;
 		string wa;
 		if( type == "mp3" )
 		{
@@ -3884,16 +3857,13 @@ public static void SceneObjectClear()
 		{
 			wa = name;
 		}
-		cnt = wa ;
-		return cnt;
+		return wa;
 	}
 
 
 	public string NSUUID()
 	{
-		string temp = "uuid";
-
-		return temp;
+		return "uuid";
 	}
 
 	public void CLLocationManager()
@@ -3910,16 +3880,13 @@ public static void SceneObjectClear()
 	}
 	public static NSNumberFormatter NSDateFormatter()
 	{
-		NSNumberFormatter temp = new NSNumberFormatter();
-		return temp;
+		return new NSNumberFormatter();
 
 	}
 
 	public static int NSDate()
 	{
-		int temp = 0;
-
-		return temp;
+		return 0;
 	}
 	public static string NSURL( string url )
 	{

@@ -16,7 +16,6 @@ public partial class GameMain : SKSpriteKit
 			float h;
 			float oy;
 			int monsterID;
-			int dsy;
 			int sx;
 			int sy;
 			int n;
@@ -77,8 +76,7 @@ public partial class GameMain : SKSpriteKit
 				}
 			}
 
-			dsy = battleD.MonsterCnt[0];
-			tblNum = battleD.MonsterTblNum[dsy];
+			tblNum = battleD.MonsterTblNum[battleD.MonsterCnt[0]];
 
 			int item_judge;
 			int[] dropc = new int[4];
@@ -110,8 +108,7 @@ public partial class GameMain : SKSpriteKit
 
 			for (i = 0;i < 4;i++){
 				dropplus = dropc[i];
-				rnd = dropplus;
-				dropdeco = (int)(rnd * (gameD.LUK * skillonD.SkillAddData[0][2]) / 100);
+				dropdeco = (int)(dropplus * (gameD.LUK * skillonD.SkillAddData[0][2]) / 100);
 				dropplus += dropdeco;
 
 				for (n = 0;n < dropplus;n++){

@@ -20,8 +20,7 @@ public partial class GameMain : SKSpriteKit
             if( 2 <= id ) {     //特殊画面表示
                 
                 //Webの情報取得
-                var   tmpS  = WebViewMasterData[id-2];
-                WebView.WebviewInit(tmpS);
+                WebView.WebviewInit(WebViewMasterData[id-2]);
                 
                 //animの処理
                 var     tmpA= SKAction.sequence(new SKAction[]{
@@ -302,7 +301,6 @@ public partial class GameMain : SKSpriteKit
     public static void PlayerLvItemSet() {
         int              id;
         float            ATK_TOTAL, CRI_TOTAL, LUK_TOTAL;
-        float            tmpf;
 
         ATK_TOTAL  = CRI_TOTAL  = LUK_TOTAL  = 0.0f;
         for( id=0; id<MASTER_DATA_MAX; id++ ) {
@@ -315,8 +313,7 @@ public partial class GameMain : SKSpriteKit
         }
         
         /* ---------- STR set ---------- */
-        tmpf = ATK_TOTAL;
-        id   = (int)tmpf;
+        id   = (int)ATK_TOTAL;
         PlayerGameData.STR   *= MASTER_DATA_MAX + id;
         PlayerGameData.STR   /= 100;
         

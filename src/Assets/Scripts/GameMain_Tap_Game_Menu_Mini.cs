@@ -94,7 +94,7 @@ public void MapClearTime_Over()
 /*======================================================================*/
 public void Menu_Init()
 {
-	int a=0, b=0, c=0, ua=0;
+	int a=0, b=0, c=0;
 	int itemNum = 20;
 	float MenuY;
 	float fs1 = 17;
@@ -400,8 +400,7 @@ public void Menu_Change(int tab,int flg)
 				if (GameMain.SkillMasterData[ c+1 ] != null) {
 					MenuIcn[c] = Sprite_Data_Make("skl_icn_" + ToString(string.Format("{0:D4}", (c+1) )), MenuXtbl[b] , MenuY, 1 , 1 , 1 );	
 					if (c==0) {
-						int tt = PlayerGameData.LV;
-						s_label = string.Format("{0}",(PlayerLvMasterData[tt].GOLD))+"G";
+						s_label = string.Format("{0}",(PlayerLvMasterData[PlayerGameData.LV].GOLD))+"G";
 					}
 					else s_label = SkillMasterData[c+1].Name;	
 					MenuIcn[c].hidden = false;
@@ -755,7 +754,6 @@ public void MenuMini_Init()
 {
 	int a;
 	float fsize = 17;
-	string s_txt;
 	UIColor c1 = new UIColor( 1 , 1 , 1 , 1 );
 
 	MenuMini.Add(Sprite_Data_Make("detail_bg" , ObjPos[2][0] , ObjPos[2][1] , 1 , 1 , 1 ));		//本体
@@ -833,8 +831,7 @@ public void MenuMini_Init()
 
 	//テキスト系
 	for (a=0;a<MenuMiniTextNum;a++) {
-		s_txt = string.Empty;
-		MenuMiniText.Add(Message_Set(s_txt , 82 , 690 + a*MenuMiniTextH , c1, fsize, "Verdana", "Left"));
+		MenuMiniText.Add(Message_Set(string.Empty , 82 , 690 + a*MenuMiniTextH , c1, fsize, "Verdana", "Left"));
 		MenuMiniText[a].hidden = true;
 		MenuMiniText[a].textWidth = 258;		// テキスト出力 文字サイズ
 		addChild(MenuMiniText[a]);

@@ -221,8 +221,7 @@ public partial class GameMain : SKSpriteKit
                 float yh;
                 long v = 0;
                 string text1;
-                int flg = 0;
-                flg = 1;
+                int flg = 1;
                 v = battleD.SummonHP[0];
                 text1 = v.ToString();
 
@@ -313,9 +312,7 @@ public partial class GameMain : SKSpriteKit
                 }
                 else
                 {
-                    double nx;
-                    nx = ((double)battleD.MonsterHP[0] / (double)battleD.MonsterHP[1]);
-                    MonsterPT[1].xScale = (float)nx;
+                    MonsterPT[1].xScale = (float)((double)battleD.MonsterHP[0] / (double)battleD.MonsterHP[1]);
                 }
                 TextM[1].text = string.Format("{0:#,0}", battleD.MonsterHP[0]);
             }
@@ -362,7 +359,6 @@ public partial class GameMain : SKSpriteKit
             if (GameMain.gameD.StageCnt[0] == 0)
 			{
                 FadeTime = 1.0f;
-                GameMain.menuD.MenuFlg[0] = 0;
                 GameMain.menuD.MenuFlg[0] = 0;
                 GameMain.menuD.MenuFlg[1] = 0;
                 GameMain.menuD.MenuFlg[2] = 0;

@@ -490,22 +490,19 @@ public partial class GameMain : SKSpriteKit
         SKAction a1, a2;
         a1 = SKAction.fadeAlphaTo(1.0f,0.25f);
         a2 = SKAction.moveTo(new CGPoint(x+400,y),0.5f);
-				SKAction grp = SKAction.group(new SKAction[]{a1, a2});
-				action = grp; 
+				action = SKAction.group(new SKAction[]{a1, a2});
 			}
 			else
 			{
 				Char[num].position.x = CharPos[num][0];
-        SKAction a1, a2, a3, a4, a5;
+        SKAction a1, a2, a3;
         a1 = SKAction.scaleTo(1.0f,0.25f);
         a2 = SKAction.rotateToXYZ(0*M_PI,0*M_PI,1.0f*60f/720*M_PI,0.25f);
 				SKAction grp1 = SKAction.group(new SKAction[]{a1, a2});
 				a1 = SKAction.scaleTo(30f,0.0f);
 				a2 = grp1;
 				a3 = SKAction.rotateToAngle(0, 0, false);
-				a4 = SKAction.sequence(new SKAction[]{a1, a2, a3});
-				a5 = a4;
-				action = a5;
+				action = SKAction.sequence(new SKAction[]{a1, a2, a3});
 				Sound_SE_Play_Start(5); 
 			}
 

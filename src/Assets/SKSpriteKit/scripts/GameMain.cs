@@ -178,13 +178,11 @@ public partial class Tap_Game : GameMain
 
     public void Effect_Set(int num, int ID)
     {
-        var id = ID;
-
         effect_tex[num] = new SKTexture[5];
 
         for (var i = 0; i < 5; i++)
         {
-            effect_tex[num][i] = Texture_Make_TexSize(i, 0, "eft_" + ToString(string.Format("{0:D4}", id)), 5 , 1 );
+            effect_tex[num][i] = Texture_Make_TexSize(i, 0, "eft_" + ToString(string.Format("{0:D4}", ID)), 5 , 1 );
         }
     }
 
@@ -261,12 +259,7 @@ public partial class Tap_Game : GameMain
             chgChild(EffectLZ[cnt], objadd.EffectLZ[cnt]);
         }
 
-        float x, y;
-
-        x = Ex;
-        y = Ey;
-
-        EffectLZ[cnt].position = new CGPoint(x, y);
+        EffectLZ[cnt].position = new CGPoint(Ex, Ey);
         EffectLZ[cnt].xScale = 1.0f;
         EffectLZ[cnt].yScale = 1.0f;
         EffectLZ[cnt].alpha = 1.0f;
@@ -302,12 +295,7 @@ public partial class Tap_Game : GameMain
             chgChild(EffectLZ[cnt], objadd.EffectLZ[cnt]);
         }
 
-        float x, y;
-
-        x = Ex;
-        y = Ey;
-
-        EffectLZ[cnt].position = new CGPoint(x, y);
+        EffectLZ[cnt].position = new CGPoint(Ex, Ey);
         EffectLZ[cnt].xScale = 1.0f;
         EffectLZ[cnt].yScale = 1.0f;
         EffectLZ[cnt].alpha = 1.0f;
@@ -343,12 +331,7 @@ public partial class Tap_Game : GameMain
             chgChild(EffectLZ[cnt], objadd.EffectLZ[cnt]);
         }
 
-        float x, y;
-
-        x = Ex;
-        y = Ey;
-
-        EffectLZ[cnt].position = new CGPoint(x, y);
+        EffectLZ[cnt].position = new CGPoint(Ex, Ey);
         EffectLZ[cnt].xScale = 1.0f;
         EffectLZ[cnt].yScale = 1.0f;
         EffectLZ[cnt].alpha = 1.0f;
@@ -465,8 +448,7 @@ public partial class Tap_Game : GameMain
     public void GodBtnEnd1()
     {
         PlayerGameData.GOLD += GameMain_Gacha_flg[6];
-        var work = string.Format("{0:#,0}", PlayerGameData.GOLD) + "G";
-        Text[1].text = work;
+        Text[1].text = string.Format("{0:#,0}", PlayerGameData.GOLD) + "G";
 
         gameD.GOLD = PlayerGameData.GOLD;
 
@@ -491,13 +473,11 @@ public partial class Tap_Game : GameMain
     {
         int i, j;
 
-        int CntA = 0;
-
         for (i = 0; i < 4; i++)
         {
             for (j = 0; j < 8; j++)
             {
-                item_tex[i][j] = Texture_Make(j, 0, "jwl_" + ToString(string.Format("{0:D4}", CntA + 1)) , 40, 40);
+                item_tex[i][j] = Texture_Make(j, 0, "jwl_" + ToString(string.Format("{0:D4}", i + 1)) , 40, 40);
             }
 
             BgPT.Add(SKSpriteNode.init(item_tex[i][0]));
@@ -515,8 +495,6 @@ public partial class Tap_Game : GameMain
             BgPT[2 + i].hidden = false;
 
             BgPT[2 + i].runAction(SKAction.repeatActionForever(SKAction.animateWithTextures(item_tex[i], 0.05f)));
-
-            CntA++;
         }
 
         for(i=0;i<20;i++)
