@@ -119,6 +119,6 @@ public partial class GameMain : SKSpriteKit
         WeaponMasterData[98] = new GameMain.WeaponData(98, "アルテミスの弓", 5, 32800, 0.01f, 0.1f, 0, 0, new int[8] { 0, 0, 0, 0, 0, 0, 0, 0 }, 0, new UIColor(1f, 1f, 1f, 1f), 90050000000, "月の女神の名を持つ聖弓。一撃必中", 10, 0, 0);
         WeaponMasterData[99] = new GameMain.WeaponData(99, "カドゥケウス", 6, 36900, 0.01f, 0.05f, 0, 0, new int[8] { 0, 0, 0, 0, 0, 0, 0, 0 }, 0, new UIColor(1f, 1f, 1f, 1f), 94500000000, "ギリシャ神話の神の一人が持ったといわれる伝説の杖", 11, 0, 0);
 
-        WeaponMasterData[MASTER_DATA_MAX] = new GameMain.WeaponData(100, "ブリギッドヴァルカン", 1, 41000, 0.01f, 0.05f, 0, 0, new int[8] { 0, 0, 0, 0, 0, 0, 0, 0 }, 0, new UIColor(1f, 1f, 1f, 1f), 100000000000, "至高であり至神であり最強である超絶神剣。全てが女神様の前に平伏す", 10, 0, 0);
+        WeaponMasterData[100] = new GameMain.WeaponData(100, "ブリギッドヴァルカン", 1, 41000, 0.01f, 0.05f, 0, 0, new int[8] { 0, 0, 0, 0, 0, 0, 0, 0 }, 0, new UIColor(1f, 1f, 1f, 1f), 100000000000, "至高であり至神であり最強である超絶神剣。全てが女神様の前に平伏す", 10, 0, 0);
     }
 }

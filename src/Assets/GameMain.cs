@@ -103,7 +103,7 @@ public partial class GameMain : SKSpriteKit {
 	};
 
 	float[][] MainMenuPos = new float[][]{
-		new float[]{cx, 616f},
+		new float[]{cx, cy},
 		new float[]{593f, 290f},
 		new float[]{154f, 458f},
 		new float[]{320f, 458f},

@@ -117,7 +117,7 @@ public partial class GameMain : SKSpriteKit
         IventTextMasterData[97] = new IventTextData (97, 3, "この根性なし！もっと頑張りなさいよ！");//普通
         IventTextMasterData[98] = new IventTextData (98, 3, "加護が切れたら逃げてもいいの。でも、逃げたら私からの罵倒が待っているわ…！おバカ！");//普通
         IventTextMasterData[99] = new IventTextData (99, 3, "私の加護無駄にすんなぁ！もっと頑張りなさいよ！");//普通
-        IventTextMasterData[MASTER_DATA_MAX] = new IventTextData (MASTER_DATA_MAX, 1, "うんうん…。うんうん。はぁ…。"); //ヘタレ
+        IventTextMasterData[100] = new IventTextData (100, 1, "うんうん…。うんうん。はぁ…。"); //ヘタレ
         IventTextMasterData[101] = new IventTextData (101, 3, "途中で撤退とはしけてるわねー。あなたはその程度ってこと？");//普通
         IventTextMasterData[102] = new IventTextData (102, 1, "寝て、起きたら撤退してきてた…。な、何が起きたのか理解ができないわ。");//ヘタレ
         IventTextMasterData[103] = new IventTextData (103, 3, "うんうん、三十六計逃げるにしかずってね。…おバカ！");//普通
@@ -192,7 +192,7 @@ public partial class GameMain : SKSpriteKit
         IventTextMasterData[198] = new IventTextData (198, 2, "それでは、今日も元気にもぐっちゃおー！お宝お宝！");//良心
         IventTextMasterData[199] = new IventTextData (199, 2, "頑張って稼いでくるのよー。いってらっしゃい！");//良心
 
-        IventTextMasterData[MASTER_MONSTER_DATA_MAX] = new IventTextData (MASTER_MONSTER_DATA_MAX, 2, "祈りながら帰りを待っているわ！ゴールドちゃんのね！");//良心
+        IventTextMasterData[200] = new IventTextData (200, 2, "祈りながら帰りを待っているわ！ゴールドちゃんのね！");//良心
         IventTextMasterData[201] = new IventTextData (201, 2, "潜って潜って潜りまくる！いい従僕…もとい眷属ね！");//良心
         IventTextMasterData[202] = new IventTextData (202, 2, "今回は絶対クリアしてきなさいよ！ファイトッ！");//良心
 

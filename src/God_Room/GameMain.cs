@@ -24,25 +24,25 @@ public partial class God_Room : GameMain
 		MenuMini.Add ( Sprite_Data_Make("map_icn_0001",    MenuMiniIcnPos [0], MenuMiniIcnPos [1], 1 ,1 ,1 ) );		// map_icn_0001
 		MenuMini[2].hidden = true;
 		objadd.MenuMini[2] = addChild ( MenuMini[2] );		
-		MenuMini.Add ( Sprite_Data_Make("sally_btn",    MenuMiniIcnPos [0], 1412-494, 1 ,1 ,1 ) );		// sally_btn
+		MenuMini.Add ( Sprite_Data_Make("sally_btn",    MenuMiniIcnPos [0], MenuMiniIcnPos [3], 1 ,1 ,1 ) );		// sally_btn
 		MenuMini[3].hidden = true;
 		objadd.MenuMini[3] = addChild ( MenuMini[3] );
-		MenuMini.Add ( Sprite_Data_Make("sally_btn",    MenuMiniIcnPos [0], 1412-494, 1 ,1 ,1 ) );		// sally_btn
+		MenuMini.Add ( Sprite_Data_Make("sally_btn",    MenuMiniIcnPos [0], MenuMiniIcnPos [3], 1 ,1 ,1 ) );		// sally_btn
 		MenuMini[4].hidden = true;
 		objadd.MenuMini[4] = addChild ( MenuMini[4] );
-		MenuMini.Add ( Sprite_Data_Make("buy_btn",      MenuMiniIcnPos [0], 1412-494, 1 ,1 ,1 ) );		// buy_btn
+		MenuMini.Add ( Sprite_Data_Make("buy_btn",      MenuMiniIcnPos [0], MenuMiniIcnPos [3], 1 ,1 ,1 ) );		// buy_btn
 		MenuMini[5].hidden = true;
 		objadd.MenuMini[5] = addChild ( MenuMini[5] );
-		MenuMini.Add ( Sprite_Data_Make("clothes_btn",  MenuMiniIcnPos [0], 1412-494, 1 ,1 ,1 ) );		// clothes_btn
+		MenuMini.Add ( Sprite_Data_Make("clothes_btn",  MenuMiniIcnPos [0], MenuMiniIcnPos [3], 1 ,1 ,1 ) );		// clothes_btn
 		MenuMini[6].hidden = true;
 		objadd.MenuMini[6] = addChild ( MenuMini[6] );
-		MenuMini.Add ( Sprite_Data_Make("ok_btn",  		MenuMiniIcnPos [0], 1412-494, 1 ,1 ,1 ) );		// ok_btn
+		MenuMini.Add ( Sprite_Data_Make("ok_btn",  		MenuMiniIcnPos [0], MenuMiniIcnPos [3], 1 ,1 ,1 ) );		// ok_btn
 		MenuMini[7].hidden = true;
 		objadd.MenuMini[7] = addChild ( MenuMini[7] );
-		MenuMini.Add ( Sprite_Data_Make("ok_btn",  		MenuMiniIcnPos [0], 1412-494, 1 ,1 ,1 ) );		// ok_btn
+		MenuMini.Add ( Sprite_Data_Make("ok_btn",  		MenuMiniIcnPos [0], MenuMiniIcnPos [3], 1 ,1 ,1 ) );		// ok_btn
 		MenuMini[8].hidden = true;
 		objadd.MenuMini[8] = addChild ( MenuMini[8] );
-		MenuMini.Add ( Sprite_Data_Make("ok_btn",  		MenuMiniIcnPos [0], 1412-494, 1 ,1 ,1 ) );		// ok_btn
+		MenuMini.Add ( Sprite_Data_Make("ok_btn",  		MenuMiniIcnPos [0], MenuMiniIcnPos [3], 1 ,1 ,1 ) );		// ok_btn
 		MenuMini[9].hidden = true;
 		objadd.MenuMini[9] = addChild ( MenuMini[9] );
 		MenuMini.Add ( Sprite_Data_Make("item_lock",	MenuMiniIcnPos [0], MenuMiniIcnPos [1], 1 ,1 ,1 ) );		// item_lock

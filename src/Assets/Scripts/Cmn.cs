@@ -41,8 +41,8 @@ public static class Cmn
 
 	// サウンド BGM 0..2、SE Sound_SE_Add + 0..79
 	public static int Sound_SE_Add = 3;
-	static AudioSource[] sound_src = new AudioSource[3 + 80];
-	static string[] sound_path = new string[3 + 80];
+	static AudioSource[] sound_src = new AudioSource[Sound_SE_Add + 80];
+	static string[] sound_path = new string[Sound_SE_Add + 80];
 
 	// 画像のパス (ファイル名の先頭 -> フォルダ)
 	public static string[] Fpath_TBL = { "Images/" };

@@ -715,7 +715,7 @@ public partial class GameMain : SKSpriteKit {
 			int num;
 			int n;
 
-			if ( Cmn.mouse_flg[0] == 1 && 
+			if ( Cmn.mouse_flg[(int)g_mouseH.MOUSE1DOWN] == 1 && 
 				GameMain.menuD.MenuLevel[0] == 0 && GameMain.menuD.MenuLevel[1] == 0 && 
 				GameMain.menuD.MenuLevelCnt[0] != 0 ) {
 

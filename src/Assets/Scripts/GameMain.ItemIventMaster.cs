@@ -65,7 +65,7 @@ public partial class GameMain : SKSpriteKit {
 		
 		F1d = GachaMasterData.GachaGold[MAP_MAX_NUM - 1][1];
 		F2d = F1d * (1.0 + F3/10.0);
-		GachaMasterData.GachaGold[19][1]  = (long)F2d;
+		GachaMasterData.GachaGold[MAP_MAX_NUM - 1][1]  = (long)F2d;
 		
 		F1d = GachaMasterData.GachaGold[MAP_MAX_NUM - 1][2];
 		F2d = F1d * (1.0 + F3/10.0);

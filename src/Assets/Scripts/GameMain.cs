@@ -42,7 +42,7 @@ public partial class GameMain : SKSpriteKit
     public int GameMain_Menu_IcnGet() {
         int       i;
    
-        for(i=1; i<6; i++) {
+        for(i=1; i<MAIN_MENU_ICN_MAX + 1; i++) {
             if( SpriteKit_Touch_Check(MainMenuP[i])==1 ) {
                 return i;
             }
@@ -314,7 +314,7 @@ public partial class GameMain : SKSpriteKit
         
         /* ---------- STR set ---------- */
         id   = (int)ATK_TOTAL;
-        PlayerGameData.STR   *= MASTER_DATA_MAX + id;
+        PlayerGameData.STR   *= 100 + id;
         PlayerGameData.STR   /= 100;
         
         PlayerGameData.DEX   += CRI_TOTAL;
@@ -578,7 +578,7 @@ public partial class GameMain : SKSpriteKit
         }
         
         //100~200
-        sid   = MASTER_DATA_MAX;
+        sid   = 100;
         tmpL  = 1000;
         tmpf  = 10.0f;
         for( i=0; i<MASTER_DATA_MAX; i++ ){
@@ -588,7 +588,7 @@ public partial class GameMain : SKSpriteKit
         }
         
         //200~300
-        sid   = MASTER_MONSTER_DATA_MAX;
+        sid   = 200;
         tmpL  = 10000;
         tmpf  = 20.0f;
         for( i=0; i<MASTER_DATA_MAX; i++ ){

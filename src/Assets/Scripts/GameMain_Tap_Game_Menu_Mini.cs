@@ -631,7 +631,7 @@ public void Menu_ScrollDec()
 //長押しでミニメニュー表示
 public void Menu_LongTap()
 {
-	if (Cmn.mouse_flg[0] == 1 && menuD.MenuLevel[0] == 0 && menuD.MenuLevel[1] == 0 && menuD.MenuLevelCnt[0] != 0 ) {
+	if (Cmn.mouse_flg[(int)g_mouseH.MOUSE1DOWN] == 1 && menuD.MenuLevel[0] == 0 && menuD.MenuLevel[1] == 0 && menuD.MenuLevelCnt[0] != 0 ) {
 		menuD.MenuLevelCnt[0]++;
 		int MenuIcnN = MenuIcnGet();
 		if (menuD.MenuLevelCnt[0] >= (Main.set_time_num/2) ) {//０.５秒で強化切替

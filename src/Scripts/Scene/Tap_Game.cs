@@ -467,7 +467,7 @@ public partial class GameMain : SKSpriteKit
 
             MenuMini_Init();
 
-            Cmn.mouse_flg[0] = 0;
+            Cmn.mouse_flg[(int)g_mouseH.MOUSE1DOWN] = 0;
             Menu_Scroll(0);
             GameMain.menuD.MenuLevel[1] = 0;
             if (GameMain.menuD.MenuLevel[0] != 0)
@@ -638,7 +638,7 @@ public partial class GameMain : SKSpriteKit
             if (battleD.AttackOffFlg == 0 &&
                 SpriteKit_Touch_Check(WindowP[0]) == 1 && Effct_Flg[0] == 1 &&
                 GameMain.menuD.MenuLevel[0] == 0 && GameMain.menuD.MenuLevel[1] == 0 &&
-                Menu_ScrollDecSet() == 0 && GameMain.menuD.MenuLevel[2] == 0 && Cmn.mouse_flg[1] == 0
+                Menu_ScrollDecSet() == 0 && GameMain.menuD.MenuLevel[2] == 0 && Cmn.mouse_flg[(int)g_mouseH.MOUSE1DRAG] == 0
             )
             {
                 Menu_Tap();
