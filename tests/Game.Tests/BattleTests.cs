@@ -4,7 +4,7 @@ using Xunit;
 
 public class BattleTests
 {
-	// 仕事11: 戦闘画面のタップで攻撃: ダメージの数字が出て、モンスターのHPが減る
+	// 戦闘画面のタップで攻撃: ダメージの数字が出て、モンスターのHPが減る
 	[Fact]
 	public void TapOnTheFieldDamagesTheMonster()
 	{
@@ -15,7 +15,7 @@ public class BattleTests
 		Assert.Equal(Math.Max(Battle.Hp(Run.Shown(output, 0)) - damage, 0), Battle.Hp(Run.Shown(output, 1)));
 	}
 
-	// 仕事12: 倒すと宝石のカウンタが増え、階が進み、最後にボス、倒すとクリア: 次のマップが開き、部屋で換金が開く
+	// 倒すと宝石のカウンタが増え、階が進み、最後にボス、倒すとクリア: 次のマップが開き、部屋で換金が開く
 	[Fact]
 	public void ClearingTheMapOpensTheNextMapAndTheExchange()
 	{
@@ -37,7 +37,7 @@ public class BattleTests
 		Assert.Equal("2", Battle.Pref(run, "PlayerDataNewOpenMap"));
 	}
 
-	// 仕事13: 時間切れ: 残り時間が減り、0でタイムオーバー、部屋に戻る
+	// 時間切れ: 残り時間が減り、0でタイムオーバー、部屋に戻る
 	[Fact]
 	public void TimeOverReturnsToTheRoom()
 	{
@@ -49,7 +49,7 @@ public class BattleTests
 		Assert.Contains("label 女神の部屋 (14,28)", Run.Shown(output, 3));
 	}
 
-	// 仕事14: 帰還: 帰還タブ -> 確認パネル -> ok_btn: LVは1に戻り、部屋へ
+	// 帰還: 帰還タブ -> 確認パネル -> ok_btn: LVは1に戻り、部屋へ
 	[Fact]
 	public void VoluntaryReturnResetsTheLevel()
 	{
@@ -64,7 +64,7 @@ public class BattleTests
 		Assert.Equal("1", Battle.Pref(run, "PlayerDataLV"));
 	}
 
-	// 仕事15: レベルアップ(スキルタブのスロット0): ゴールドが足りなければ何も変わらず、足りればLV・STR・ゴールドが変わって保存
+	// レベルアップ(スキルタブのスロット0): ゴールドが足りなければ何も変わらず、足りればLV・STR・ゴールドが変わって保存
 	[Fact]
 	public void LevelUpWithEnoughGold()
 	{
@@ -78,7 +78,7 @@ public class BattleTests
 		Assert.Equal("998", Battle.Pref(run, "PlayerDataGOLD"));
 	}
 
-	// 仕事16: スキルを覚えて使う(ムラサメ): 効果時間が減り、その間ダメージが倍、切れるとすぐ同じ所で待ち時間が減っていく
+	// スキルを覚えて使う(ムラサメ): 効果時間が減り、その間ダメージが倍、切れるとすぐ同じ所で待ち時間が減っていく
 	[Fact]
 	public void LearnedSkillRunsThenWaits()
 	{
@@ -98,7 +98,7 @@ public class BattleTests
 		Assert.Equal((wait - 1).ToString(), Battle.At(Run.Shown(output, 4), 550, 690));
 	}
 
-	// 仕事17: NPCを雇ってパーティーに入れる: 一人で攻撃する
+	// NPCを雇ってパーティーに入れる: 一人で攻撃する
 	[Fact]
 	public void HiredNpcInThePartyAttacksByItself()
 	{
@@ -113,7 +113,7 @@ public class BattleTests
 		Assert.Equal("0,2,0,0", Battle.Pref(run, "PlayerDataCharNum"));
 	}
 
-	// 仕事18: 武器を買って装備する: 次の武器が出て、STRが変わる
+	// 武器を買って装備する: 次の武器が出て、STRが変わる
 	[Fact]
 	public void BoughtWeaponEquippedChangesStrength()
 	{
@@ -135,7 +135,7 @@ public class BattleTests
 		Assert.Equal("600,000,000G", Battle.At(Run.Shown(top), 550, 28));
 	}
 
-	// 仕事19: 召喚: 攻撃回数がたまるとボタンが出て、タップでモンスターに召喚のダメージ(STR x 100)
+	// 召喚: 攻撃回数がたまるとボタンが出て、タップでモンスターに召喚のダメージ(STR x 100)
 	[Fact]
 	public void SummonButtonAppearsAndDamagesTheMonster()
 	{
@@ -147,7 +147,7 @@ public class BattleTests
 		Assert.DoesNotContain("sprite summon_btn (62,240)", Run.Shown(output, 2));
 	}
 
-	// 仕事9: 帰還後の部屋で宝石の換金: JewlXchgDataの率(1/100/10000/1000000)で、半分は女神の取り分、宝石は0、保存
+	// 帰還後の部屋で宝石の換金: JewlXchgDataの率(1/100/10000/1000000)で、半分は女神の取り分、宝石は0、保存
 	[Fact]
 	public void JewelsExchangedForGoldAfterARun()
 	{

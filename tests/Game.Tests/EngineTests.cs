@@ -1,7 +1,7 @@
 using Xunit;
 using static SKSpriteKit;
 
-// CellTouch.cs の SpriteKit層の規則(すべての仕事がこの上で動く)
+// CellTouch.cs の SpriteKit層の規則
 public class EngineTests
 {
 	[Fact]

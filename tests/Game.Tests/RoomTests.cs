@@ -4,7 +4,7 @@ using Xunit;
 
 public class RoomTests
 {
-	// 仕事2: 部屋に入るとステータス(ゴールド、LV、STR、DEX、LUK、宝石)が出て、保存される
+	// 部屋に入るとステータス(ゴールド、LV、STR、DEX、LUK、宝石)が出て、保存される
 	[Fact]
 	public void EnteringTheRoomShowsTheStatusAndSavesIt()
 	{
@@ -16,7 +16,7 @@ public class RoomTests
 		Assert.Subset(saved, new[] { "PlayerDataLV", "PlayerDataGOLD", "PlayerDataClothesNum", "PlayerDataNewOpenMap", "PlayerDataJewel4", "MasterMapFlag", "MaterItemFlag", "MaterClothesFlag", "MenuSelectIcn", "IventDataRoomCnt" }.ToHashSet());
 	}
 
-	// 仕事3: 初回は女神の契約のセリフが出て、room_bgのタップで最後まで送られる
+	// 初回は女神の契約のセリフが出て、room_bgのタップで最後まで送られる
 	[Fact]
 	public void TheFirstVisitsContractLinesAdvanceOnTapsToTheEnd()
 	{
@@ -28,7 +28,7 @@ public class RoomTests
 		Assert.DoesNotContain(Run.Shown(output, 2), l => l.StartsWith("sprite fukidashi") || l.EndsWith("(45,190)"));
 	}
 
-	// 仕事4: イベントが出ていない時に女神のドットをタップすると、女神の30のセリフの一つが出る
+	// イベントが出ていない時に女神のドットをタップすると、女神の30のセリフの一つが出る
 	[Fact]
 	public void TappingTheGoddessDotGivesOneOfHerLines()
 	{
@@ -41,7 +41,7 @@ public class RoomTests
 		Assert.Contains(Enumerable.Range(64, 30), j => line != "" && GameMain.IventTextMasterData[j].Text.StartsWith(line));
 	}
 
-	// 仕事5: タブの切り替え、window3内のドラッグでスクロール、スロットのタップで詳細、close_btnで閉じる
+	// タブの切り替え、window3内のドラッグでスクロール、スロットのタップで詳細、close_btnで閉じる
 	[Fact]
 	public void TabsScrollAndTheDetailPanel()
 	{
@@ -54,7 +54,7 @@ public class RoomTests
 		Assert.DoesNotContain(Run.Shown(output, 3), l => l.StartsWith("sprite detail_bg") || l.EndsWith("(82,690)"));
 	}
 
-	// 仕事6: マップ1のsally_btn -> 送り出しのセリフ -> room_bgのタップ -> Now Loading... -> 戦闘画面
+	// マップ1のsally_btn -> 送り出しのセリフ -> room_bgのタップ -> Now Loading... -> 戦闘画面
 	[Fact]
 	public void SortieFromMap1LeadsToTheBattle()
 	{
@@ -68,7 +68,7 @@ public class RoomTests
 		Assert.Contains("sprite button_tab_01 (80,1088)", Run.Shown(output, 151));
 	}
 
-	// 仕事7: ゴールドが足りれば女神服が買え、足りなければ何も変わらない。着替えるとドットの絵が変わる
+	// ゴールドが足りれば女神服が買え、足りなければ何も変わらない。着替えるとドットの絵が変わる
 	[Fact]
 	public void BuyClothesWithEnoughGoldOnlyAndWearThem()
 	{
@@ -85,7 +85,7 @@ public class RoomTests
 		Assert.Contains("sprite item_check (205,690)", Run.Shown(output, 2));
 	}
 
-	// 仕事8: お宝タブに手に入れたお宝が出る(お宝1を持つ保存データ)
+	// お宝タブに手に入れたお宝が出る(お宝1を持つ保存データ)
 	[Fact]
 	public void TheTreasuresTabShowsAnItemWon()
 	{
@@ -99,7 +99,7 @@ public class RoomTests
 		Assert.DoesNotContain("sprite item_lock (485,786)", Run.Shown(output, 1));
 	}
 
-	// 仕事10: 設定メニュー、Webリンク(OpenURL)、X_btnでWebを閉じ、closeでメニューを閉じる
+	// 設定メニュー、Webリンク(OpenURL)、X_btnでWebを閉じ、closeでメニューを閉じる
 	[Fact]
 	public void SettingsMenuOpensAWebLinkAndCloses()
 	{

@@ -3,7 +3,7 @@ using Xunit;
 
 public class SaveTests
 {
-	// 仕事22: 空の保存データでは初期値から始まり、PlayerDataSaveが書いたもの(ゴールド、女神服、着替え、来訪回数)は次の起動でPlayerDataLoadから戻る
+	// 空の保存データでは初期値から始まり、PlayerDataSaveが書いたもの(ゴールド、女神服、着替え、来訪回数)は次の起動でPlayerDataLoadから戻る
 	[Fact]
 	public void WhatARunSavedComesBackInTheNextRun()
 	{

@@ -3,7 +3,7 @@ using System.IO;
 using System.Linq;
 using Xunit;
 
-// 仕事20, 21: ゴッドボタン -> リワード広告 -> ガチャ、自動タップ時間の課金
+// ゴッドボタン -> リワード広告 -> ガチャ、自動タップ時間の課金
 public class ShopTests
 {
 	static readonly string[] GodButton = { "tap 533 194", "wait 120" };

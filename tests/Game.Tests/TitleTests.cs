@@ -2,7 +2,7 @@ using Xunit;
 
 public class TitleTests
 {
-	// 仕事1: タイトル画面、イントロ後のタップで女神の部屋へ(イントロ中のタップは無視)
+	// タイトル画面、イントロ後のタップで女神の部屋へ(イントロ中のタップは無視)
 	[Fact]
 	public void TapOnTheStartTextAfterTheIntroEntersTheRoom()
 	{
