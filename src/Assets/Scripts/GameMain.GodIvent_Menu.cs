@@ -14,7 +14,7 @@ public partial class GameMain : SKSpriteKit {
 			int fontSizenum = 20;
 			float x, y;
 
-			SKSpriteKit.UIColor backColor = new SKSpriteKit.UIColor( 0.2f, 0.0f, 0.0f, 0.0f );
+			SKSpriteKit.UIColor textColor = new SKSpriteKit.UIColor( 0.2f, 0.0f, 0.0f, 0.0f );
 
 			GodIvent_Set( ID, type, cnt );
 			if ( cnt == 0 ) {
@@ -33,7 +33,7 @@ public partial class GameMain : SKSpriteKit {
 					x = 45.0f;
 					y = 190.0f;
 					s = "";
-					GodIventText.Add( Message_Set( s, x, y + i * 25.0f, backColor, fontSizenum, "Verdana", "Left" ) );
+					GodIventText.Add( Message_Set( s, x, y + i * 25.0f, textColor, fontSizenum, "Verdana", "Left" ) );
 					GodIventText[i].hidden = true;
 					addChild( GodIventText[i] );
 				}
